@@ -38,10 +38,7 @@ namespace Host
 		{
 			EngineHost.Reset();
 			PlayerPrefs.FilePath = prefs;
-			GLOBALS.MOBILE = !desktop;
-			GLOBALS.IS_STEAM = steam;
-			GLOBALS.DEMO_MODE = demo;
-			GLOBALS.CHEAT_ON = cheat;
+			// GLOBALS.MOBILE = !desktop; IS_STEAM, DEMO_MODE, CHEAT_ON: once GLOBALS is in the build
 			Scenes.RegisterAll();
 			EngineHost.LoadScene(scene);
 		}

@@ -174,7 +174,7 @@ namespace UnityEngine
 			for (Type t = type; t != null && t != typeof(object) && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 				foreach (var f in t.GetFields(flags))
 					if (t.Namespace == "UnityEngine" ? !f.IsInitOnly
-					    : !f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && serializable(f.FieldType))
+					    : !f.IsInitOnly && (f.Attributes & System.Reflection.FieldAttributes.NotSerialized) == 0 && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && serializable(f.FieldType))
 						r.Add(f);
 			cache[type] = r;
 			return r;
