@@ -50,5 +50,13 @@ namespace Host
 			cam.AddComponent<AudioSource>();
 			return cam;
 		}
+
+		/// <summary>A text in the current language: a TextMesh shown by AutoLocText from its locId.</summary>
+		public static GameObject Loc(string name, string locId, Transform parent = null, float x = 0, float y = 0, float z = 0)
+		{
+			GameObject go = Text(name, string.Empty, parent, x, y, z);
+			go.AddComponent<AutoLocText>().locId = locId;
+			return go;
+		}
 	}
 }

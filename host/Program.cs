@@ -28,6 +28,7 @@ namespace Host
 				}
 			}
 			Boot(scene, prefs, desktop, steam, demo, cheat);
+			EngineHost.Play(1f);
 			Console.WriteLine("[scene] " + EngineHost.SceneName + "  (commands: ls, click X, rclick X, drag X Y, key NAME, wait S, quit)");
 			Run(Console.In);
 			return 0;
@@ -38,7 +39,10 @@ namespace Host
 		{
 			EngineHost.Reset();
 			PlayerPrefs.FilePath = prefs;
-			// GLOBALS.MOBILE = !desktop; IS_STEAM, DEMO_MODE, CHEAT_ON: once GLOBALS is in the build
+			GLOBALS.MOBILE = !desktop;
+			GLOBALS.IS_STEAM = steam;
+			GLOBALS.DEMO_MODE = demo;
+			GLOBALS.CHEAT_ON = cheat;
 			Scenes.RegisterAll();
 			EngineHost.LoadScene(scene);
 		}

@@ -1,5 +1,5 @@
 // The scenes and prefabs that the game loads by name, built in code with the objects, names,
-// positions and components that its scripts look up. Scenes join as their scripts come in.
+// positions and components that its scripts look up. Art is a blank placeholder.
 using UnityEngine;
 
 namespace Host
@@ -9,6 +9,8 @@ namespace Host
 		public static void RegisterAll()
 		{
 			EngineHost.RegisterScene("Splash", Splash);
+			MenuScenes.Register();
+			GameScene.Register();
 		}
 
 		/// <summary>The first scene: the title fades in; a click goes to the main menu.</summary>

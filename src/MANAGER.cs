@@ -67,10 +67,12 @@ public class MANAGER : MonoBehaviour {
 		// if we didn't click a card
 		if (ray.collider.GetComponent<Card>() == null) return;
 
-        // if this is a buyable card
+        // if this is a buyable card (a mode of ClicToPlay, such as a resource used on the card,
+        // has the click instead)
         if (ray.collider.GetComponent<Card>().Info.BuyCost != string.Empty)
         {
-            goOnBuyMode(ray.collider.GetComponent<Card>());
+            if (GetComponent<Mode>() == null)
+                goOnBuyMode(ray.collider.GetComponent<Card>());
             return;
         }
 
@@ -132,6 +134,7 @@ public class MANAGER : MonoBehaviour {
 		}
 		//otherwise give a new card and add dragged card to discard
 		CardInfo c = ResourceDeck.Instance().DrawCard();
+		Hand.Instance().CARDS.Remove(draggedObject);
 
 		// A drawn card named "D" goes straight to the resource discard together with the traded
 		// card, and nothing reaches the hand.
@@ -141,7 +144,7 @@ public class MANAGER : MonoBehaviour {
 		} 
 		else {
 			Hand.Instance().DrawFromResourceDeck(c);
-			discardPile.DISCARDED.Add(draggedObject);
+			discardPile.AddCard(Instantiate(draggedObject));
 		}
 
 		Destroy(draggedObject);
@@ -155,9 +158,9 @@ public class MANAGER : MonoBehaviour {
 			reinitDraggedObject();
 			return;
 		}
-		// The GameObject reference is added to LOCKED and then destroyed, so anything reading that
-		// list later must cope with a destroyed object.
-		lockedResources.LOCKED.Add(draggedObject);
+		// The piles keep a copy: the dragged card is destroyed below.
+		lockedResources.AddCard(Instantiate(draggedObject));
+		Hand.Instance().CARDS.Remove(draggedObject);
 
 		Destroy(draggedObject);
 	}

@@ -9,6 +9,8 @@ public class MainMenuState : MonoBehaviour {
     CharacterManager.SELECTED_CHARACTER = string.Empty;
 		GLOBALS.SCENARIO = string.Empty;
 		GLOBALS.ENDLESS = false;
+		GLOBALS.LOADED_GAME = false;
+		CharacterSelection.STARTING_CARD = 0;
     GLOBALS.PET_COUNT = 1;
     EndlessOverState.DAYS = 0;
 		EndlessOverState.PLACES = 0;

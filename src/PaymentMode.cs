@@ -39,6 +39,8 @@ public class PaymentMode : Mode {
         // front, so "SSI" becomes "SI".
         if (toBuy.BuyCost[0] == buyRes[0])
         {
+            bool removal = toBuy.BuyCostRemoval[0];
+            toBuy.BuyCostRemoval.RemoveAt(0);
             Debug.Log(toBuy.BuyCost + ":" + toBuy.BuyCost.Length);
             if(toBuy.BuyCost.Length > 1)
             {
@@ -50,7 +52,7 @@ public class PaymentMode : Mode {
             Debug.Log(toBuy.BuyCost);
             // True sends the paying card out of play into ResourcesDiscard. False sends it to the
             // discard pile.
-            if (toBuy.BuyCostRemoval[0])
+            if (removal)
             {
                 ResourcesDiscard.Instance().AddCard(newCard);
                 DestroyImmediate(hit.collider.gameObject);
@@ -83,9 +85,10 @@ public class PaymentMode : Mode {
     protected virtual void BuyOK()
     {
         // The bought card is recreated in the hand from its info at its current position, then the
-        // original is destroyed.
+        // original is destroyed and the offer row closes the gap.
         Hand.Instance().AddCardFromInfo(cardToBuy.Info, cardToBuy.transform.position, 0f, false);
-        Destroy(cardToBuy.gameObject);
+        DestroyImmediate(cardToBuy.gameObject);
+        ActionOffer.Instance().orderGOs();
         DestroyThis();
     }
 }

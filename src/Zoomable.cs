@@ -18,7 +18,7 @@ public class Zoomable : MonoBehaviour
         }
 
         // While zoomed, any left click leaves the zoom if the zoom mode is still active.
-        if (tSelected && Input.GetMouseButtonDown(0) && ClicToPlay.Instance().GetComponent<ZoomOnCardMode>() != null)
+        if (tSelected && Input.GetMouseButtonDown(0) && GetMainGO().GetComponent<ZoomOnCardMode>() != null)
         {
             leaveZoom();
         }

@@ -107,7 +107,7 @@ namespace UnityEngine
 				foreach (Component c in go.components.ToArray())
 				{
 					MonoBehaviour mb = c as MonoBehaviour;
-					if (mb != null && mb.started && mb.isActiveAndEnabled) Call(mb, "Update", null);
+					if (mb != null && mb.started && mb.isActiveAndEnabled && !dying(mb)) Call(mb, "Update", null);
 				}
 			}
 			foreach (Coroutine co in coroutines.ToArray())
@@ -228,6 +228,15 @@ namespace UnityEngine
 			Call(mb, mb.enabled ? "OnEnable" : "OnDisable", null);
 		}
 
+		/// <summary>A script destroyed this frame, or on an object destroyed this frame, gets no more Update.</summary>
+		static bool dying(MonoBehaviour mb)
+		{
+			if (mb.dying) return true;
+			for (Transform t = mb.transform; t != null; t = t.parent)
+				if (t.gameObject.dying) return true;
+			return false;
+		}
+
 		static bool runStarts()
 		{
 			bool any = false;
@@ -237,7 +246,7 @@ namespace UnityEngine
 				foreach (Component c in go.components.ToArray())
 				{
 					MonoBehaviour mb = c as MonoBehaviour;
-					if (mb == null || mb.started || !mb.awoken || !mb.isActiveAndEnabled) continue;
+					if (mb == null || mb.started || !mb.awoken || !mb.isActiveAndEnabled || dying(mb)) continue;
 					mb.started = true;
 					any = true;
 					Call(mb, "Start", null);
@@ -263,6 +272,7 @@ namespace UnityEngine
 		internal static void QueueDestroy(Object obj, float delay)
 		{
 			if (obj == null) return;
+			if (delay <= 0f) obj.dying = true;
 			destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
 		}
 

@@ -10,6 +10,7 @@ namespace UnityEngine
 		static int nextId = 1;
 		readonly int id = nextId++;
 		internal bool destroyed;
+		internal bool dying;
 		string objectName = string.Empty;
 
 		public virtual string name { get { return objectName; } set { objectName = value ?? string.Empty; } }
