@@ -23,16 +23,16 @@ namespace Host
 			cam.AddComponent<Bloom>();
 			cam.AddComponent<VignetteAndChromaticAberration>();
 			cam.AddComponent<AnimateBloom>();
+			cam.AddComponent<VignetteManager>();
+			cam.AddComponent<PostProcessWithQualitySettings>();
+			cam.AddComponent<EnableCameraDepthInForward>();
 			// The damage flash has a camera of its own: iTween's oncomplete messages ("Return",
 			// "StartAnimate") reach every script of an object, so beside AnimateBloom each would
-			// restart the other's tweens.
+			// restart the other's tweens, twice as many every loop.
 			GameObject overlay = Build.Obj("Overlay Camera", cam.transform);
 			overlay.AddComponent<Camera>();
 			overlay.AddComponent<ScreenOverlay>();
 			overlay.AddComponent<AnimateOverlay>();
-			cam.AddComponent<VignetteManager>();
-			cam.AddComponent<PostProcessWithQualitySettings>();
-			cam.AddComponent<EnableCameraDepthInForward>();
 
 			GameObject sound = Build.Obj("SoundManager");
 			sound.AddComponent<AudioSource>();

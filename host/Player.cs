@@ -98,10 +98,27 @@ namespace Host
 			return cam == null ? new Vector3(Screen.width / 2f, Screen.height / 2f, 0) : cam.WorldToScreenPoint(world);
 		}
 
+		/// <summary>Where to put the mouse for X; "X/child" aims at a part of X (e.g. a card's actCostImage).</summary>
+		public static Vector3 Aim(string x)
+		{
+			int slash = x.IndexOf('/');
+			GameObject go = Find(slash < 0 ? x : x.Substring(0, slash));
+			Vector3 p = ScreenPoint(go);
+			if (slash >= 0)
+			{
+				Transform part = go.transform.Find(x.Substring(slash + 1));
+				if (part == null) throw new ArgumentException(go.name + " has no part " + x.Substring(slash + 1));
+				p = Camera.main.WorldToScreenPoint(part.position);
+			}
+			if (p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height)
+				throw new ArgumentException(x + " is not on the screen");
+			return p;
+		}
+
 		/// <summary>Moves the mouse onto the object, presses and releases the button, then plays 1 s.</summary>
 		public static void Click(string x, int button = 0)
 		{
-			EngineHost.MoveMouse(ScreenPoint(Find(x)));
+			EngineHost.MoveMouse(Aim(x));
 			EngineHost.Press(button);
 			EngineHost.Frame();
 			EngineHost.Release(button);
@@ -110,7 +127,7 @@ namespace Host
 
 		public static void Drag(string from, string to)
 		{
-			Vector3 a = ScreenPoint(Find(from)), b = ScreenPoint(Find(to));
+			Vector3 a = Aim(from), b = Aim(to);
 			EngineHost.MoveMouse(a);
 			EngineHost.Press(0);
 			EngineHost.Frame();

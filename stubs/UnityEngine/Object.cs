@@ -79,8 +79,9 @@ namespace UnityEngine
 
 			copy.name = src.name + "(Clone)";
 			if (parent != null) copy.transform.SetParent(parent, position.HasValue);
-			if (position.HasValue) copy.transform.position = position.Value;
-			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+			// Without a place or parent given, the copy stands where the original stands in the world.
+			if (position.HasValue || parent == null) copy.transform.position = position ?? src.transform.position;
+			if (rotation.HasValue || parent == null) copy.transform.rotation = rotation ?? src.transform.rotation;
 			EngineHost.Awaken(copy);
 			return original is Component ? (Object)map[original] : copy;
 		}
