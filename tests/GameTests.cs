@@ -6,63 +6,11 @@ using Host;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
+using static TestGame;
 
 /// <summary>Jobs 9 to 19: a game, played through the host's game scene with the player's input.</summary>
 public class GameTests
 {
-	// ---- shared setup: the decks and the hand a test needs, instead of a shuffle ----
-
-	/// <summary>A plain game (no scenario, very easy, no event jokers). setup runs once every script
-	/// is awake, before the first Start: the place to stack a deck.</summary>
-	static void StartGame(Action setup = null)
-	{
-		TestGame.Boot("Splash");
-		GLOBALS.SCENARIO = string.Empty;
-		EngineHost.LoadScene("GameMobile");
-		GLOBALS.EVENT_JOKERS = 0;
-		setup?.Invoke();
-		EngineHost.Play(1f);
-	}
-
-	/// <summary>Stacks the player deck and closes the deck check, which deals the hand from its top.</summary>
-	static void Deal(params CardInfo[] cards)
-	{
-		PlayerDeck.Instance().CARDS = new List<CardInfo>(cards);
-		Player.Click("ok");
-		EngineHost.Play(1f);
-	}
-
-	static CardInfo R(string name) { return new CardInfo(name, name); }
-
-	static CardInfo Idea(string name, string effect, int value, string actCost = "", string actEffect = null, int actValue = 1)
-	{
-		return new CardInfo(name, name, false, string.Empty, null, new List<string> { effect }, new List<int> { value },
-		                    actCost, false, actEffect == null ? null : new List<string> { actEffect }, new List<int> { actValue });
-	}
-
-	static EventCardInfo Event(EVENTS.rowIds id)
-	{
-		EVENTSRow r = EVENTS.Instance.GetRow(id);
-		return new EventCardInfo(r._name, r._illuID, r._cost, r._costremoval, r._effect, r._effectvalue, r._type, r._special, r._subtype);
-	}
-
-	static GameObject HandCard(string name) { return Hand.Instance().CARDS.First(c => c.GetComponent<Card>().Info.Name == name); }
-	static List<string> HandNames() { return Hand.Instance().CARDS.Select(c => c.GetComponent<Card>().Info.Name).ToList(); }
-	static GameObject Region() { return Object.FindObjectOfType<PlaceCard>().gameObject; }
-	static GameObject EventCardObject() { return Object.FindObjectOfType<EventCard>().gameObject; }
-	static string Index(GameObject go) { return Player.Visible().IndexOf(go).ToString(); }
-	static void Click(GameObject go) { Player.Click(Index(go)); }
-
-	/// <summary>A click on a point of the board rather than on an object's centre.</summary>
-	static void ClickAt(Vector3 world)
-	{
-		EngineHost.MoveMouse(Camera.main.WorldToScreenPoint(world));
-		EngineHost.Press(0);
-		EngineHost.Frame();
-		EngineHost.Release(0);
-		EngineHost.Play(1f);
-	}
-
 	// ---- the jobs ----
 
 	[Fact]

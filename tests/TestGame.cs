@@ -1,5 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Google2u;
 using Host;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 /// <summary>Starts a test from a known state: the game's statics as at launch, then the host's boot.</summary>
 static class TestGame
@@ -31,4 +36,58 @@ static class TestGame
 		SoundManager.MusicVolume = SoundManager.SFXVolume = 0.9f;
 		Program.Boot(scene, null, desktop, steam, demo, cheat);
 	}
+
+	// ---- shared setup: the decks and the hand a test needs, instead of a shuffle ----
+
+	/// <summary>A plain game (no scenario, very easy, no event jokers). setup runs once every script
+	/// is awake, before the first Start: the place to stack a deck.</summary>
+	public static void StartGame(Action setup = null)
+	{
+		TestGame.Boot("Splash");
+		GLOBALS.SCENARIO = string.Empty;
+		EngineHost.LoadScene("GameMobile");
+		GLOBALS.EVENT_JOKERS = 0;
+		setup?.Invoke();
+		EngineHost.Play(1f);
+	}
+
+	/// <summary>Stacks the player deck and closes the deck check, which deals the hand from its top.</summary>
+	public static void Deal(params CardInfo[] cards)
+	{
+		PlayerDeck.Instance().CARDS = new List<CardInfo>(cards);
+		Player.Click("ok");
+		EngineHost.Play(1f);
+	}
+
+	public static CardInfo R(string name) { return new CardInfo(name, name); }
+
+	public static CardInfo Idea(string name, string effect, int value, string actCost = "", string actEffect = null, int actValue = 1)
+	{
+		return new CardInfo(name, name, false, string.Empty, null, new List<string> { effect }, new List<int> { value },
+		                    actCost, false, actEffect == null ? null : new List<string> { actEffect }, new List<int> { actValue });
+	}
+
+	public static EventCardInfo Event(EVENTS.rowIds id)
+	{
+		EVENTSRow r = EVENTS.Instance.GetRow(id);
+		return new EventCardInfo(r._name, r._illuID, r._cost, r._costremoval, r._effect, r._effectvalue, r._type, r._special, r._subtype);
+	}
+
+	public static GameObject HandCard(string name) { return Hand.Instance().CARDS.First(c => c.GetComponent<Card>().Info.Name == name); }
+	public static List<string> HandNames() { return Hand.Instance().CARDS.Select(c => c.GetComponent<Card>().Info.Name).ToList(); }
+	public static GameObject Region() { return Object.FindObjectOfType<PlaceCard>().gameObject; }
+	public static GameObject EventCardObject() { return Object.FindObjectOfType<EventCard>().gameObject; }
+	public static string Index(GameObject go) { return Player.Visible().IndexOf(go).ToString(); }
+	public static void Click(GameObject go) { Player.Click(Index(go)); }
+
+	/// <summary>A click on a point of the board rather than on an object's centre.</summary>
+	public static void ClickAt(Vector3 world)
+	{
+		EngineHost.MoveMouse(Camera.main.WorldToScreenPoint(world));
+		EngineHost.Press(0);
+		EngineHost.Frame();
+		EngineHost.Release(0);
+		EngineHost.Play(1f);
+	}
+
 }
