@@ -38,12 +38,48 @@ namespace Host
 		}
 
 		/// <summary>The active objects a player can see or click: those with a collider or a text.</summary>
+		/// <summary>The active objects a player can see or click: those with a collider, and texts that are
+		/// not part of one (a card's texts show on the card's line).</summary>
 		public static List<GameObject> Visible()
 		{
 			List<GameObject> r = new List<GameObject>();
 			foreach (GameObject go in EngineHost.LiveObjects)
-				if (go.activeInHierarchy && (Collider(go) != null || TextOf(go) != string.Empty)) r.Add(go);
+				if (go.activeInHierarchy && (Collider(go) != null || (TextOf(go) != string.Empty && owner(go) == null))) r.Add(go);
 			return r;
+		}
+
+		static GameObject owner(GameObject go)
+		{
+			for (Transform t = go.transform.parent; t != null; t = t.parent)
+				if (Collider(t.gameObject) != null) return t.gameObject;
+			return null;
+		}
+
+		/// <summary>The texts an object shows: its own, and for a clickable object those of its parts.</summary>
+		public static List<string> Texts(GameObject go)
+		{
+			List<string> r = new List<string>();
+			if (TextOf(go) != string.Empty) r.Add(TextOf(go).Replace("\n", " "));
+			if (Collider(go) != null)
+				foreach (Transform part in go.GetComponentsInChildren<Transform>())
+					if (part.gameObject != go && owner(part.gameObject) == go && TextOf(part.gameObject) != string.Empty)
+						r.Add(TextOf(part.gameObject).Replace("\n", " "));
+			return r;
+		}
+
+		/// <summary>What a line of ls shows of a clickable object's parts: icons as [id], texts quoted.</summary>
+		static string shown(GameObject go)
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach (Transform part in go.GetComponentsInChildren<Transform>())
+			{
+				if (part.gameObject != go && owner(part.gameObject) != go) continue;
+				SpriteRenderer icon = part.GetComponent<SpriteRenderer>();
+				if (icon != null && icon.enabled && icon.sprite != null && icon.sprite.name.StartsWith("Icons/") && part.name != "Image")
+					sb.Append(" [" + icon.sprite.name.Substring(6) + "]");
+				if (TextOf(part.gameObject) != string.Empty) sb.Append(" \"" + TextOf(part.gameObject).Replace("\n", " ") + "\"");
+			}
+			return sb.ToString();
 		}
 
 		public static string Ls()
@@ -54,9 +90,8 @@ namespace Host
 			{
 				GameObject go = all[i];
 				sb.AppendFormat("{0,3} {1} {2}", i, go.name, go.transform.position);
-				string text = TextOf(go);
-				if (text != string.Empty) sb.Append(" \"" + text.Replace("\n", " ") + "\"");
-				if (Collider(go) == null) sb.Append(" (text)");
+				if (Collider(go) == null) sb.Append(" \"" + TextOf(go).Replace("\n", " ") + "\" (text)");
+				else sb.Append(shown(go));
 				sb.Append('\n');
 			}
 			return sb.ToString();
@@ -85,7 +120,7 @@ namespace Host
 			foreach (GameObject go in all)
 				if (go.name == x || go.name == x + "(Clone)") return go;
 			foreach (GameObject go in all)
-				if (string.Equals(TextOf(go), x, StringComparison.OrdinalIgnoreCase)) return go;
+				if (Texts(go).Exists(t => string.Equals(t, x, StringComparison.OrdinalIgnoreCase))) return go;
 			throw new ArgumentException("nothing called " + x);
 		}
 
