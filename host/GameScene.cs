@@ -47,6 +47,8 @@ namespace Host
 			Build.Obj("EventManager").AddComponent<EventManager>();
 			Build.Obj("SteamHandler").AddComponent<SteamHandler>();
 			Build.Obj("SaveManager").AddComponent<SaveManager>();
+			// The unlock level and, with --cheat, the win on C.
+			Build.Obj("Metagame").AddComponent<Metagame>();
 			Build.Obj("TutorialManager").AddComponent<TutorialManager>();
 			Build.Obj("ScenarioManager").AddComponent<ScenarioManager>();
 			GameObject manager = Build.Obj("GAME MANAGER");

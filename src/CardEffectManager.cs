@@ -10,22 +10,15 @@ public class CardEffectManager : MonoBehaviour
 {
     public static void ApplyEffect(string effect, int value, bool fromCard = false)
     {
+        // Resources (a played resource card passes its name), damage and the target effects.
+        if (CardInfo.NeedTarget(effect))
+        {
+            ClicToPlay.Instance().gameObject.AddComponent<UseResourceMode>().Init(!fromCard, effect, value);
+            return;
+        }
+
         switch (effect)
         {
-            // Resources (a played resource card passes its name), damage and the target effects.
-            case "S":
-            case "M":
-            case "P":
-            case "E":
-            case "D":
-            case "noF":
-            case "Retenir":
-            case "remove":
-            case "teach":
-            case "pet":
-                ClicToPlay.Instance().gameObject.AddComponent<UseResourceMode>().Init(!fromCard, effect, value);
-                break;
-
             case "Pioche":
                 for (int i = 0; i < value; i++)
                     Hand.Instance().DrawFromPlayerDeck();

@@ -94,8 +94,8 @@ public class MANAGER : MonoBehaviour {
 	}
 	
 	void MouseUp() {
-		// do nothing if we haven't got a card 
-		if (!dragging) return;
+		// do nothing if we haven't got a card (or a mode removed it on the press: a sacrifice)
+		if (!dragging || draggedObject == null) { dragging = false; return; }
 		
 		// get the "mouse position" from a ray from the scene camera through the mouse position
 		RaycastHit drop = new RaycastHit();

@@ -89,6 +89,8 @@ public class PaymentMode : Mode {
         Hand.Instance().AddCardFromInfo(cardToBuy.Info, cardToBuy.transform.position, 0f, false);
         DestroyImmediate(cardToBuy.gameObject);
         ActionOffer.Instance().orderGOs();
+        // As a purchase paid by dropping resources on the card does (DropCardManager).
+        TutorialManager.TUTORIAL_DONE("buy");
         DestroyThis();
     }
 }
