@@ -12,16 +12,6 @@ using static TestGame;
 /// each on a path the job tests do not take.</summary>
 public class RulesTests
 {
-	/// <summary>A scenario game: its popup closed, the deck check open.</summary>
-	static void StartScenario(string scenario)
-	{
-		Boot("Splash");
-		GLOBALS.SCENARIO = scenario;
-		EngineHost.LoadScene("GameMobile");
-		EngineHost.Play(1f);
-		Player.Click("ok");
-	}
-
 	static UseResourceMode Target() { return ClicToPlay.Instance().GetComponent<UseResourceMode>(); }
 	static CharacterPower Power(int i) { return GameObject.Find("Power" + i).GetComponent<CharacterPower>(); }
 	/// <summary>Stacks the top of the resource deck.</summary>

@@ -11,16 +11,6 @@ using static TestGame;
 /// character powers, played through the host's game scene with the player's input.</summary>
 public class SurvivalTests
 {
-	/// <summary>A scenario game with its popup closed: the deck check is open, Deal deals.</summary>
-	static void StartScenario(string scenario)
-	{
-		Boot("Splash");
-		GLOBALS.SCENARIO = scenario;
-		EngineHost.LoadScene("GameMobile");
-		EngineHost.Play(1f);
-		Player.Click("ok");
-	}
-
 	/// <summary>A custom game with this many objectives (1 medium, 2 hard): its two goal cards set,
 	/// its popup closed, the deck check open.</summary>
 	static void StartObjectives(int count, ObjectiveInfo first, ObjectiveInfo second)

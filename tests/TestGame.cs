@@ -51,6 +51,16 @@ static class TestGame
 		EngineHost.Play(1f);
 	}
 
+	/// <summary>A scenario game with its popup closed: the deck check is open, Deal deals.</summary>
+	public static void StartScenario(string scenario)
+	{
+		Boot("Splash");
+		GLOBALS.SCENARIO = scenario;
+		EngineHost.LoadScene("GameMobile");
+		EngineHost.Play(1f);
+		Player.Click("ok");
+	}
+
 	/// <summary>Stacks the player deck and closes the deck check, which deals the hand from its top.</summary>
 	public static void Deal(params CardInfo[] cards)
 	{
