@@ -58,5 +58,35 @@ namespace Host
 			go.AddComponent<AutoLocText>().locId = locId;
 			return go;
 		}
+
+		/// <summary>A blank panel behind an interface whose box takes the clicks meant for it, so they
+		/// do not reach the items behind.</summary>
+		public static void Backdrop(Transform parent, float w, float h)
+		{
+			Obj("bg", parent, 0, 0, 0.2f).Sprite().Box(w, h);
+		}
+
+		/// <summary>The sounds of a scene (SoundManager, and the click of Button.OnClic).</summary>
+		public static void Sound()
+		{
+			GameObject go = Obj("SoundManager");
+			go.AddComponent<AudioSource>();
+			go.AddComponent<SoundManager>();
+		}
+
+		/// <summary>A blank portrait per character, named after it.</summary>
+		public static void Portraits()
+		{
+			PortraitBank bank = Obj("PortraitBank").AddComponent<PortraitBank>();
+			foreach (Google2u.CHARACTERSRow c in Google2u.CHARACTERS.Instance.Rows)
+				bank.Portraits.Add(new Sprite { name = c._name });
+		}
+
+		/// <summary>MobileZoom keeps itself across scenes: the first scene of a run makes it.</summary>
+		public static void MobileZoom()
+		{
+			if (Object.FindObjectOfType<MobileZoom>() == null)
+				Obj("MobileZoom").AddComponent<MobileZoom>();
+		}
 	}
 }

@@ -104,19 +104,12 @@ namespace Host
 			return root;
 		}
 
-		/// <summary>A blank panel over the whole board whose box takes the clicks behind the
-		/// interface.</summary>
-		static void Backdrop(Transform parent)
-		{
-			Build.Obj("bg", parent, 0, 0, 0.2f).Sprite().Box(19.2f, 10.8f);
-		}
-
 		/// <summary>The game-start popup: closing it goes on to the deck check.</summary>
 		static GameObject Popup()
 		{
 			GameObject root = Build.Obj("Popup");
 			Transform t = root.transform;
-			Backdrop(t);
+			Build.Backdrop(t, 19.2f, 10.8f);
 			Build.Loc("Title", string.Empty, t, 0, 1.8f, -0.1f);
 			Build.Loc("Desc", string.Empty, t, 0, 0.6f, -0.1f).AddComponent<LocText>().ManualWidth = 8f;
 			Build.Loc("ok", "close", t, 0, -1.8f, -0.1f).Box(2f, 0.6f).AddComponent<LeaveModeButton>().ThenCheckDeck = true;
@@ -128,7 +121,7 @@ namespace Host
 		{
 			GameObject root = Build.Obj("PopupStuck");
 			Transform t = root.transform;
-			Backdrop(t);
+			Build.Backdrop(t, 19.2f, 10.8f);
 			Build.Loc("Desc", "stuck", t, 0, 0.8f, -0.1f).AddComponent<LocText>().ManualWidth = 8f;
 			Build.Loc("yes", "yes", t, -1.5f, -1.2f, -0.1f).Box(1.6f, 0.6f).AddComponent<LeaveModeButton>().TakeBackLocked = true;
 			Build.Loc("no", "no", t, 1.5f, -1.2f, -0.1f).Box(1.6f, 0.6f).AddComponent<LeaveModeButton>();
@@ -140,7 +133,7 @@ namespace Host
 		{
 			GameObject root = Build.Obj("CheckDeck");
 			Transform t = root.transform;
-			Backdrop(t);
+			Build.Backdrop(t, 19.2f, 10.8f);
 			Build.Loc("title", "checkdeck", t, 0, 3.9f, -0.5f);
 			Build.Loc("ok", "close", t, 7.5f, -4.6f, -0.5f).Box(1.6f, 0.6f).AddComponent<LeaveModeButton>();
 			return root;

@@ -34,9 +34,7 @@ namespace Host
 			overlay.AddComponent<ScreenOverlay>();
 			overlay.AddComponent<AnimateOverlay>();
 
-			GameObject sound = Build.Obj("SoundManager");
-			sound.AddComponent<AudioSource>();
-			sound.AddComponent<SoundManager>();
+			Build.Sound();
 			GameObject nappe = Build.Obj("SND_FrostNappe");
 			nappe.AddComponent<AudioSource>();
 			nappe.AddComponent<SND_FrostNappe>();
@@ -61,9 +59,7 @@ namespace Host
 			Buttons();
 			Powers();
 
-			PortraitBank bank = Build.Obj("PortraitBank").AddComponent<PortraitBank>();
-			foreach (Google2u.CHARACTERSRow c in Google2u.CHARACTERS.Instance.Rows)
-				bank.Portraits.Add(new Sprite { name = c._name });
+			Build.Portraits();
 			Transform deco = Build.Obj("BGDeco_Bank", null, 0, 0, 5f).transform;
 			for (int i = 0; i < 6; i++)
 				Build.Obj("deco" + i, deco, -10f + 4f * i, 0).Sprite();
@@ -78,9 +74,7 @@ namespace Host
 			GameObject night = Build.Obj("NightMode", null, 0, 0, -8f);
 			night.AddComponent<MeshRenderer>();
 			night.AddComponent<NightMode>();
-			// MobileZoom keeps itself across scenes: the first scene of a run makes it.
-			if (Object.FindObjectOfType<MobileZoom>() == null)
-				Build.Obj("MobileZoom").AddComponent<MobileZoom>();
+			Build.MobileZoom();
 		}
 
 		/// <summary>The piles (a box each, so they show in ls), the region, the event and the offer.

@@ -28,7 +28,7 @@ namespace Host
 		static void Intro()
 		{
 			Build.Camera();
-			Label("Skip", "skip", null, 6.5f, -4.9f, -2f);
+			Build.Loc("Skip", "skip", null, 6.5f, -4.9f, -2f);
 			Build.Obj("SceneState").AddComponent<SceneState>();
 		}
 
@@ -65,7 +65,7 @@ namespace Host
 		static void Codex()
 		{
 			Build.Camera();
-			Sound();
+			Build.Sound();
 			Build.Obj("CodexState").AddComponent<CodexState>();
 			Item("ideas", "ideas", null, -2f, 4.6f).AddComponent<ChangeCodexCatButton>().ViewId = "idea";
 			Item("events", "events", null, 2f, 4.6f).AddComponent<ChangeCodexCatButton>().ViewId = "event";
@@ -78,15 +78,15 @@ namespace Host
 		static void GameOver()
 		{
 			Build.Camera();
-			Portraits();
+			Build.Portraits();
 			Build.Obj("SteamHandler").AddComponent<SteamHandler>();
-			Label("Title", "gameover", null, 0, 4.3f);
+			Build.Loc("Title", "gameover", null, 0, 4.3f);
 			Build.Text("expla", string.Empty, null, 0, 3.4f);
 			Build.Obj("illuDeath", null, 0, 1f).Sprite();
 			Build.Obj("illuWin", null, 0, 1f).Sprite();
-			Label("unlock", "unlocked", null, 0, -0.8f);
+			Build.Loc("unlock", "unlocked", null, 0, -0.8f);
 			Build.Obj("CharacterImage", null, -4.3f, -2.56f, -1f).Sprite().AddComponent<CharacterSelectionImage>();
-			Label("demo", "demomode", null, 0, -4.6f).AddComponent<DestroyIfDemo>();
+			Build.Loc("demo", "demomode", null, 0, -4.6f).AddComponent<DestroyIfDemo>();
 			// Last, so it starts after the texts above and its own texts stay.
 			Build.Obj("GameoverState").AddComponent<GameoverState>();
 		}
@@ -94,14 +94,14 @@ namespace Host
 		static void EndlessOver()
 		{
 			Build.Camera();
-			Label("endless", "endless", null, 0, 3.5f);
-			Label("days", "days", null, -3f, 1.5f);
+			Build.Loc("endless", "endless", null, 0, 3.5f);
+			Build.Loc("days", "days", null, -3f, 1.5f);
 			Build.Text("dayscount", string.Empty, null, -1f, 1.5f);
-			Label("bestdays", "best", null, 1.5f, 1.5f);
+			Build.Loc("bestdays", "best", null, 1.5f, 1.5f);
 			Build.Text("dayscountmax", string.Empty, null, 3f, 1.5f);
-			Label("regions", "regions", null, -3f, 0.5f);
+			Build.Loc("regions", "regions", null, -3f, 0.5f);
 			Build.Text("placescount", string.Empty, null, -1f, 0.5f);
-			Label("bestregions", "best", null, 1.5f, 0.5f);
+			Build.Loc("bestregions", "best", null, 1.5f, 0.5f);
 			Build.Text("placescountmax", string.Empty, null, 3f, 0.5f);
 			Build.Obj("EndlessOverState").AddComponent<EndlessOverState>();
 		}
@@ -109,14 +109,14 @@ namespace Host
 		static void Outro()
 		{
 			Build.Camera();
-			Portraits();
+			Build.Portraits();
 			Build.Obj("Portrait", null, -5f, 0.5f).AddComponent<SpriteRenderer>();
 			Build.Text("text", string.Empty, null, 1f, 1f).AddComponent<AutoLocText>();
-			Label("unlock", "charaplayable", null, 0, -2f);
+			Build.Loc("unlock", "charaplayable", null, 0, -2f);
 			Transform stats = Build.Obj("MeditatorStats", null, 0, -3.5f).transform;
-			Label("medlast", "days", stats, -3f, 0);
+			Build.Loc("medlast", "days", stats, -3f, 0);
 			Build.Text("medlastc", string.Empty, stats, -1.5f, 0);
-			Label("medbest", "best", stats, 1f, 0);
+			Build.Loc("medbest", "best", stats, 1f, 0);
 			Build.Text("medbestc", string.Empty, stats, 2.5f, 0);
 			Build.Obj("OutroState").AddComponent<OutroState>();
 		}

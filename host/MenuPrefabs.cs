@@ -32,7 +32,7 @@ namespace Host
 		static GameObject SmallCard(string name, string locId)
 		{
 			GameObject root = Build.Obj(name).Box(1.3f, 1.9f);
-			Label("MainMenuCard", locId, root.transform, 0, 0, -0.05f);
+			Build.Loc("MainMenuCard", locId, root.transform, 0, 0, -0.05f);
 			return root;
 		}
 
@@ -56,14 +56,14 @@ namespace Host
 		{
 			GameObject root = Build.Obj("CUSTOM");
 			Transform t = root.transform;
-			Label("customgame", "customgame", t, 0, 4f);
+			Build.Loc("customgame", "customgame", t, 0, 4f);
 			Setting(t, "distance", CustomMenuItem.CustomMenuVariable.Distance, 20, 2.6f);
 			Setting(t, "legends", CustomMenuItem.CustomMenuVariable.Legends, 1, 1.8f);
 			Setting(t, "objectives", CustomMenuItem.CustomMenuVariable.Objectives, 1, 1.0f);
 			Setting(t, "pets", CustomMenuItem.CustomMenuVariable.PetCount, 1, 0.2f);
-			Label("usestock", "usestock", t, -3f, -0.8f);
+			Build.Loc("usestock", "usestock", t, -3f, -0.8f);
 			Build.Text("tick", "[ ]", t, 2.5f, -0.8f).Box(0.8f, 0.6f).AddComponent<CustomMenuTick>();
-			Label("difficulty", "difficulty", t, -3f, -1.8f);
+			Build.Loc("difficulty", "difficulty", t, -3f, -1.8f);
 			Build.Text("difficultyvalue", string.Empty, t, 2.5f, -1.8f).AddComponent<CustomMenuDifficultyReport>();
 			Item("play", "play", t, 2.5f, -3.4f).AddComponent<CustomPlayButton>();
 			Item("back", "back", t, -2.5f, -3.4f).AddComponent<CustomMenuLeave>();
@@ -72,7 +72,7 @@ namespace Host
 
 		static void Setting(Transform page, string locId, CustomMenuItem.CustomMenuVariable variable, int value, float y)
 		{
-			GameObject item = Label(locId, locId, page, -3f, y);
+			GameObject item = Build.Loc(locId, locId, page, -3f, y);
 			CustomMenuItem c = item.AddComponent<CustomMenuItem>();
 			c.Variable = variable;
 			c.Value = value;
@@ -87,8 +87,8 @@ namespace Host
 		{
 			GameObject root = Build.Obj("OptionsMenu");
 			Transform t = root.transform;
-			Backdrop(t, 9f, 10f);
-			Label("title", "options", t, 0, 4.3f);
+			Build.Backdrop(t, 9f, 10f);
+			Build.Loc("title", "options", t, 0, 4.3f);
 			Volume(t, "music", true, 3.4f);
 			Volume(t, "sfx", false, 2.6f);
 			Item("language", "language", t, 0, 1.6f).AddComponent<MenuButton>().Action = MenuButton.MenuAction.Language;
@@ -107,7 +107,7 @@ namespace Host
 		/// <summary>A volume row: label, -, the percent shown, +.</summary>
 		static void Volume(Transform t, string locId, bool music, float y)
 		{
-			Label(locId, locId, t, -2.5f, y);
+			Build.Loc(locId, locId, t, -2.5f, y);
 			AdjustVolumeButton down = Build.Text(locId + "down", "-", t, 0, y).Box(0.6f, 0.6f).AddComponent<AdjustVolumeButton>();
 			down.IsMusic = music;
 			down.Increase = false;
@@ -123,7 +123,7 @@ namespace Host
 		{
 			GameObject root = Build.Obj(name);
 			Transform t = root.transform;
-			Backdrop(t, 18f, 10f);
+			Build.Backdrop(t, 18f, 10f);
 			if (explanations)
 			{
 				Build.Text("desc", string.Empty, t, 0, 3.8f);
@@ -131,7 +131,7 @@ namespace Host
 				Build.Text("desc02", string.Empty, t, 4.5f, 1.5f).AddComponent<LocText>().ManualWidth = 8f;
 			}
 			else
-				Label("title", "instructions", t, 0, 3.8f);
+				Build.Loc("title", "instructions", t, 0, 3.8f);
 			Item("nextbtn", "next", t, 6f, -4f).AddComponent<HelpMenuButton>();
 			Item("close", "close", t, -6f, -4f).AddComponent<CloseHelp>();
 			return root;

@@ -35,17 +35,15 @@ namespace Host
 			// First, so its Start clears the scenario before HideAccordingToUnlock reads the unlock level.
 			Build.Obj("MainMenuState").AddComponent<MainMenuState>();
 			Build.Camera();
-			Sound();
+			Build.Sound();
 			Build.Obj("Language").AddComponent<Language>();
 			Build.Obj("Metagame").AddComponent<Metagame>();
 			Build.Obj("SteamHandler").AddComponent<SteamHandler>();
-			Portraits();
+			Build.Portraits();
 			GameObject night = Build.Obj("NightMode", null, 0, 0, -8);
 			night.AddComponent<MeshRenderer>();
 			night.AddComponent<NightMode>();
-			// MobileZoom keeps itself across scenes: the first menu of a run makes it, later ones find it.
-			if (Object.FindObjectOfType<MobileZoom>() == null)
-				Build.Obj("MobileZoom").AddComponent<MobileZoom>();
+			Build.MobileZoom();
 			Build.Text("DisplayUnlockLevel", string.Empty, null, -8.8f, -4.9f).AddComponent<DisplayUnlockLevel>();
 			// Holds the options and help modes; no card play here.
 			Build.Obj("ClicToPlay").AddComponent<ClicToPlay>().isActive = false;
@@ -79,41 +77,10 @@ namespace Host
 
 		// ---- shared parts ----
 
-		/// <summary>A text in the current language (AutoLocText).</summary>
-		static GameObject Label(string name, string locId, Transform parent, float x, float y, float z = 0)
-		{
-			GameObject go = Build.Text(name, string.Empty, parent, x, y, z);
-			go.AddComponent<AutoLocText>().locId = locId;
-			return go;
-		}
-
 		/// <summary>A clickable text.</summary>
 		static GameObject Item(string name, string locId, Transform parent, float x, float y, float z = 0)
 		{
-			return Label(name, locId, parent, x, y, z).Box(3f, 0.6f);
-		}
-
-		/// <summary>A blank sprite behind an interface whose box takes the clicks meant for it, so they
-		/// do not reach the items behind.</summary>
-		static void Backdrop(Transform parent, float w, float h)
-		{
-			Build.Obj("bg", parent, 0, 0, 0.2f).Sprite().Box(w, h);
-		}
-
-		/// <summary>The click sound of the buttons (Button.OnClic).</summary>
-		static void Sound()
-		{
-			GameObject go = Build.Obj("SoundManager");
-			go.AddComponent<AudioSource>();
-			go.AddComponent<SoundManager>();
-		}
-
-		/// <summary>A blank portrait per character, named after it.</summary>
-		static void Portraits()
-		{
-			PortraitBank bank = Build.Obj("PortraitBank").AddComponent<PortraitBank>();
-			foreach (Google2u.CHARACTERSRow c in Google2u.CHARACTERS.Instance.Rows)
-				bank.Portraits.Add(new Sprite { name = c._name });
+			return Build.Loc(name, locId, parent, x, y, z).Box(3f, 0.6f);
 		}
 	}
 }

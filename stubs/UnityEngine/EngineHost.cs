@@ -36,7 +36,6 @@ namespace UnityEngine
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 		public static void RegisterPrefab(string path, Func<GameObject> build) { prefabBuilders[path] = build; prefabs.Remove(path); }
-		public static bool HasScene(string name) { return scenes.ContainsKey(name); }
 
 		/// <summary>A registered prefab, built once as a template outside the scene; null if none.</summary>
 		public static GameObject Prefab(string path)

@@ -16,7 +16,6 @@ namespace UnityEngine.SceneManagement
 		public static event System.Action<Scene, LoadSceneMode> sceneLoaded;
 
 		public static void LoadScene(string sceneName) { EngineHost.RequestScene(sceneName); }
-		public static Scene GetActiveScene() { return new Scene { name = EngineHost.SceneName }; }
 
 		internal static void RaiseLoaded(string name)
 		{
