@@ -125,7 +125,7 @@ public class Card : BaseCard
 	/// targets UseResourceMode accepts), the Idea offer, or the subject of a tutorial step. The
 	/// card being played is never its own target.
 	/// </summary>
-	bool IsTarget(string res)
+	public bool IsTarget(string res)
 	{
 		if (!Available)
 			return false;

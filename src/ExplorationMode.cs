@@ -52,6 +52,7 @@ public class ExplorationMode : Mode
 		if(PLACES.Count == 1)
 		{
 			PlaceDeck.Instance().CARDS.Insert(0,PLACES[0].GetComponent<PlaceCard>().Info);
+			PlaceDeck.Instance().UpdateText();
 			DestroyThis();
 			return;
 		}

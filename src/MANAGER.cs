@@ -65,7 +65,7 @@ public class MANAGER : MonoBehaviour {
 		if (ray.collider == null) return;
 		
 		// if we didn't click a card
-		if (ray.collider.GetComponent<Card>() == null) return;
+		if (ray.collider.GetComponent<Card>() == null || !ray.collider.GetComponent<Card>().Available) return;
 
         // if this is a buyable card (a mode of ClicToPlay, such as a resource used on the card,
         // has the click instead)
@@ -147,7 +147,14 @@ public class MANAGER : MonoBehaviour {
 			discardPile.AddCard(Instantiate(draggedObject));
 		}
 
+		endUse();
 		Destroy(draggedObject);
+	}
+
+	// The press also selected the card for ClicToPlay and opened its use: a completed drop ends both.
+	void endUse() {
+		if (GetComponent<UseResourceMode>() != null) GetComponent<UseResourceMode>().TriggerDestroy();
+		ClicToPlay.Instance().CancelAction();
 	}
 
 	void dropCardOnPlace(PlaceCard place) {
@@ -162,6 +169,7 @@ public class MANAGER : MonoBehaviour {
 		lockedResources.AddCard(Instantiate(draggedObject));
 		Hand.Instance().CARDS.Remove(draggedObject);
 
+		endUse();
 		Destroy(draggedObject);
 	}
 

@@ -82,6 +82,7 @@ public class ObjectiveDeck : MonoBehaviour
 		if (GLOBALS.LOADED_GAME)
 		{
 			LoadDeck();
+			UpdateObj();
 			return;
 		}
 		

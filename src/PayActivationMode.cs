@@ -44,8 +44,8 @@ public class PayActivationMode : PaymentMode {
         Debug.Log("payment done" + ClicToPlay.Instance().killCurrentCard);
         // Unlike a purchase, success is reported to ClicToPlay and the card does not go to the
         // hand.
-        ClicToPlay.Instance().PaymentDone(true);
         DestroyThis();
+        ClicToPlay.Instance().PaymentDone(true);
     }
 
     protected override void MouseDown()
@@ -76,7 +76,7 @@ public class PayActivationMode : PaymentMode {
             return;
         }
 
-        if (hit.collider.GetComponent<Card>() == null)
+        if (hit.collider.GetComponent<Card>() == null || !hit.collider.GetComponent<Card>().Available)
             return;
 
         if (hit.collider.GetComponent<Card>().Info.GetResource() == string.Empty)

@@ -25,7 +25,7 @@ public class PaymentMode : Mode {
             return;
         }
 
-        if (hit.collider.GetComponent<Card>() == null)
+        if (hit.collider.GetComponent<Card>() == null || !hit.collider.GetComponent<Card>().Available)
             return;
 
         if (hit.collider.GetComponent<Card>().Info.GetResource() == string.Empty)

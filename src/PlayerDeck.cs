@@ -298,15 +298,14 @@ public class PlayerDeck : Deck {
 		if(CARDS.Count == 0)
 			return null;
 		
-		// Shows the count after removal, but the label below reads CARDS.Count before PopAt, so it
-		// reads one high until the next refresh.
+		// Shows the count after removal.
 		DisplayBacks(CARDS.Count - 1);
 		return CARDS.PopAt(0);
 	}
 	
 	override protected void DisplayBacks(int count, bool bordel = false){
 		base.DisplayBacks(count,bordel);
-		GameObject.Find("pdeckcount").GetComponent<TextMesh>().text = CARDS.Count.ToString();
+		GameObject.Find("pdeckcount").GetComponent<TextMesh>().text = count.ToString();
 	}
 	
 	public int GetResourceCount(string res){

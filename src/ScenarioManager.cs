@@ -144,6 +144,9 @@ public class ScenarioManager : MonoBehaviour
 
     void secondInit()
     {
+        // Priest starts at temperature 1, a loaded game too, so reaching the maximum of 4 needs +3
+        // from events or places.
+        if (GLOBALS.SCENARIO == "Priest") TemperatureManager.Instance().baseTemperature = 1;
         // A loaded game keeps its saved decks, so scenario cards are added only in a new game.
         if (GLOBALS.LOADED_GAME) return;
         switch (GLOBALS.SCENARIO)
@@ -172,9 +175,6 @@ public class ScenarioManager : MonoBehaviour
                 GLOBALS.ENDLESS = true;
                 break;
             case "Priest":
-                // Priest starts at temperature 1, so reaching the maximum of 4 needs +3 from
-                // events or places.
-                TemperatureManager.Instance().baseTemperature = 1;
                 TemperatureManager.Instance().ReinitTemp();
                 GLOBALS.ENDLESS = true;
                 // This is reset explicitly because the static value carries over from a previous

@@ -53,6 +53,14 @@ public class UseResourceMode : Mode
         {
             EventManager.LightUpAll("D");
         }
+        // A direct effect whose targets are cards ends, bringing nothing, once no card takes it.
+        if (DIRECT && (Resource == "noF" || Resource == "Retenir" || Resource == "remove" || Resource == "teach")
+            && !Array.Exists(FindObjectsOfType<Card>(), c => c.IsTarget(Resource)))
+        {
+            CardEffectManager.ZeroLoot();
+            ToDestroy();
+            return;
+        }
         base.Update();
     }
 
@@ -287,7 +295,7 @@ public class UseResourceMode : Mode
 
         RememberedAction.Instance().ReplaceAction(card.Info, clicked.transform.position);
 
-        Destroy(clicked);
+        DestroyImmediate(clicked);
         ActionOffer.Instance().orderGOs();
 
         Used();
@@ -519,8 +527,10 @@ public class UseResourceMode : Mode
             }
             else
             {
-                // With no specialist left, no use is spent and the card stays.
+                // With no specialist left, no use is spent and the card stays; a direct effect ends.
                 CardEffectManager.ZeroLoot();
+                if (DIRECT)
+                    ToDestroy();
             }
 
         }

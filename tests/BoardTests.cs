@@ -136,14 +136,7 @@ public class BoardTests
 		Player.Key("Space");
 		Health.Instance().AffectHP(-1);
 		string before = GameState();
-		EngineHost.Quit();
-
-		TestGame.Boot("Splash"); // the host started again with the same --prefs
-		PlayerPrefs.FilePath = prefs;
-		EngineHost.LoadScene("MainMenu");
-		EngineHost.Play(1f);
-		Player.Click("cont");
-		EngineHost.Play(3f);
+		QuitAndContinue(prefs);
 		Assert.Equal("GameMobile", EngineHost.SceneName);
 		Assert.Equal(before, GameState());
 		Assert.Equal("3", GameObject.Find("Health").transform.Find("HP").GetComponent<TextMesh>().text);

@@ -27,6 +27,7 @@ public class GameTests
 		Player.Click("ok");
 		Assert.Equal(7, Hand.Instance().CARDS.Count);
 		Assert.Equal(3, PlayerDeck.Instance().CARDS.Count);
+		Assert.Equal("3", Player.TextOf(GameObject.Find("pdeckcount")));
 
 		TestGame.Boot("GameMobile"); // the Leader scenario: its popup, then the deck check
 		EngineHost.Play(1f);
@@ -94,6 +95,26 @@ public class GameTests
 	}
 
 	[Fact]
+	public void Job12_ACardLockedOnTheRegionNeitherPaysNorDrags()
+	{
+		CardInfo steel = new CardInfo("Steel", "steel", false, "S", new List<bool> { false }, new List<string> { "E" }, new List<int> { 2 });
+		StartGame(() => ActionDeck.Instance().CARDS.Insert(0, steel));
+		Deal(R("S"), R("M"));
+		Region().GetComponent<PlaceCard>().Info.Needed = new[] { 0, 0, 2 };
+		Click(HandCard("S"));
+		Click(Region());
+		GameObject locked = PlaceLockedResources.Instance().LOCKED.Single();
+		Click(ActionOffer.Instance().ACTIONS[0]);
+		Click(locked);
+		Assert.Equal("S", steel.BuyCost);
+		Click(ActionOffer.Instance().ACTIONS[0]);
+		Player.Drag(Index(locked), "ResourceDeck");
+		Assert.Same(locked, PlaceLockedResources.Instance().LOCKED.Single());
+		Assert.Empty(DiscardPile.Instance().DISCARDED);
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
 	public void Job13_ActivateCardsPayingTheirCostAndPickingAnEffect()
 	{
 		CardInfo trance = new CardInfo("Trance", "dream", false, string.Empty, null, new List<string>(), new List<int>(), "P", true,
@@ -111,6 +132,19 @@ public class GameTests
 		ClickAt(organizer.transform.TransformPoint(new Vector3(0, -0.8f, 0)));
 		Assert.Equal(new[] { "F", "M", "M", "M", "M", "S", "S" }, HandNames().OrderBy(n => n, StringComparer.Ordinal));
 		Assert.Equal(new[] { "Trance", "Organizer" }, DiscardPile.Instance().DISCARDED.Select(c => c.GetComponent<Card>().Info.Name));
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
+	public void Job13_AnActivationPaidWithACardClosesItsModeAndTheGameGoesOn()
+	{
+		StartGame();
+		Deal(Idea("Fire", "Pioche", 1, "M", "Pioche", 3), R("M"), R("S"), R("P"), R("P"), R("P"), R("S"), R("S"));
+		ClickAt(HandCard("Fire").transform.TransformPoint(new Vector3(0, -0.8f, 0)));
+		Click(HandCard("M"));
+		Assert.Null(ClicToPlay.Instance().GetComponent<PayActivationMode>());
+		Assert.Equal(new[] { "M", "Fire" }, DiscardPile.Instance().DISCARDED.Select(c => c.GetComponent<Card>().Info.Name));
+		Assert.Equal(new[] { "S", "P", "P", "P", "S", "S" }, HandNames());
 		Assert.Empty(EngineHost.Errors);
 	}
 
@@ -137,7 +171,22 @@ public class GameTests
 		Click(HandCard("Shortcut"));
 		Assert.Equal(places - 1, PlaceDeck.Instance().CARDS.Count);
 		Assert.Single(PlaceDiscard.Instance().DISCARDED);
+		EngineHost.Quit(); // saves: the offer holds no destroyed card
+		Assert.Equal(1, PlayerPrefs.GetInt("IS_GAME_SAVED"));
 		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
+	public void Job14_ExploringOneRegionLeavesTheDistanceAsItWas()
+	{
+		StartGame();
+		Deal(Idea("Torch", "Explo", 1));
+		string shown = Player.TextOf(GameObject.Find("PLACES_LEFT"));
+		Click(HandCard("Torch"));
+		Click(GameObject.Find("Places"));
+		Click(ClicToPlay.Instance().GetComponent<ExplorationMode>().PLACES[0]);
+		Assert.Null(ClicToPlay.Instance().GetComponent<ExplorationMode>());
+		Assert.Equal(shown, Player.TextOf(GameObject.Find("PLACES_LEFT")));
 	}
 
 	[Fact]
@@ -166,8 +215,7 @@ public class GameTests
 		Player.Drag(Index(HandCard("M")), Index(region.gameObject));
 		Assert.True(region.IsCompleted());
 		Assert.Equal("M", PlaceLockedResources.Instance().LOCKED.Single().GetComponent<Card>().Info.Name);
-		// The press also selected the card for ClicToPlay: a right click drops that.
-		Player.Click(Index(HandCard("S")), 1);
+		Assert.Null(ClicToPlay.Instance().GetComponent<UseResourceMode>()); // the drop leaves no use pending
 		Player.Drag(Index(HandCard("S")), "ResourceDeck");
 		Assert.Equal(new[] { "P" }, HandNames());
 		Assert.Equal("S", DiscardPile.Instance().DISCARDED.Single().GetComponent<Card>().Info.Name);

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Google2u;
 using Host;
@@ -150,6 +152,18 @@ public class SurvivalTests
 		Assert.Empty(EngineHost.Errors);
 	}
 
+	[Fact]
+	public void Job23_GoalsCountedAgainAfterContinue()
+	{
+		string prefs = Path.Combine(Path.GetTempPath(), "goals-save-" + Guid.NewGuid() + ".txt");
+		StartObjectives(1, new ObjectiveInfo("Fire", "", "fire", 1, false), new ObjectiveInfo("Pet", "", "pet", 1, false));
+		PlayerPrefs.FilePath = prefs;
+		Deal(R("M"));
+		QuitAndContinue(prefs);
+		Assert.Equal("Objectives: 1", Shown("ObjCount"));
+		File.Delete(prefs);
+	}
+
 	/// <summary>The scenarios won at the Refuge, with what each must bring there: the Leader's family
 	/// (f), the Recruiter's ten survivors, the Guide's four pets (p), the Skeptic the Wall passed; the
 	/// others only get there.</summary>
@@ -221,6 +235,19 @@ public class SurvivalTests
 	}
 
 	[Fact]
+	public void Job24_APriestGameContinuesWithItsHandSize()
+	{
+		string prefs = Path.Combine(Path.GetTempPath(), "priest-save-" + Guid.NewGuid() + ".txt");
+		StartScenario("Priest");
+		PlayerPrefs.FilePath = prefs;
+		Deal(R("M"));
+		string shown = Shown("dcount");
+		QuitAndContinue(prefs);
+		Assert.Equal(shown, Shown("dcount"));
+		File.Delete(prefs);
+	}
+
+	[Fact]
 	public void Job25_PowersArePaidWithAPetOrAClick()
 	{
 		StartScenario("Guide");
@@ -241,6 +268,23 @@ public class SurvivalTests
 		Click(EventCardObject());
 		Assert.Equal(4, Health.Instance().HP);
 		Assert.Null(CurrentEvent.Instance().Info);
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
+	public void Job25_APowerEndsWhenNoCardIsLeftToTakeIt()
+	{
+		StartScenario("Frigo");
+		Deal(R("M"));
+		Player.Click("Power1"); // remove 2, with one card in hand
+		Click(HandCard("M"));
+		Assert.Null(ClicToPlay.Instance().GetComponent<UseResourceMode>());
+		StartScenario("Recruiter");
+		Deal(R("P"), R("M"));
+		Click(HandCard("P"));
+		Player.Click("Power1"); // teach, with no survivor in hand
+		Assert.Null(ClicToPlay.Instance().GetComponent<UseResourceMode>());
+		Assert.Equal(new[] { "M" }, HandNames());
 		Assert.Empty(EngineHost.Errors);
 	}
 

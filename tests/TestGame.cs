@@ -69,6 +69,18 @@ static class TestGame
 		EngineHost.Play(1f);
 	}
 
+	/// <summary>Quits (which saves), starts the host again with the same --prefs and continues from the menu.</summary>
+	public static void QuitAndContinue(string prefs)
+	{
+		EngineHost.Quit();
+		Boot("Splash");
+		PlayerPrefs.FilePath = prefs;
+		EngineHost.LoadScene("MainMenu");
+		EngineHost.Play(1f);
+		Player.Click("cont");
+		EngineHost.Play(3f);
+	}
+
 	public static CardInfo R(string name) { return new CardInfo(name, name); }
 
 	public static CardInfo Idea(string name, string effect, int value, string actCost = "", string actEffect = null, int actValue = 1)
