@@ -37,7 +37,6 @@ namespace Host
 			return p;
 		}
 
-		/// <summary>The active objects a player can see or click: those with a collider or a text.</summary>
 		/// <summary>The active objects a player can see or click: those with a collider, and texts that are
 		/// not part of one (a card's texts show on the card's line).</summary>
 		public static List<GameObject> Visible()

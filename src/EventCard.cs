@@ -43,8 +43,6 @@ public class EventCard : BaseCard
 	/// </summary>
 	public override void LightUp(string res)
 	{
-		if (Info == null)
-			return;
 		if (res == "event" || res == "beat" || res == Info.Type || AsksFor(res))
 			base.LightUp(res);
 	}

@@ -78,8 +78,6 @@ public class PlaceCard : BaseCard
 	/// </summary>
 	public override void LightUp(string res)
 	{
-		if (Info == null)
-			return;
 		int i = System.Array.IndexOf(NEEDS, res);
 		if ((i >= 0 && Info.Needed[i] > 0) || res == "fulfill")
 			base.LightUp(res);

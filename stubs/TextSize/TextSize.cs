@@ -1,5 +1,5 @@
 // Stand-in for the TextSize plug-in: wraps a TextMesh's words to a width, counting every character
-// as the same width (a tenth of a unit times the mesh's character size).
+// as the same width (a tenth of a unit).
 using System.Text;
 using UnityEngine;
 
@@ -15,7 +15,7 @@ public class TextSize
 
 	public void FitToWidth(float wantedWidth)
 	{
-		int perLine = Mathf.Max(1, Mathf.FloorToInt(wantedWidth / (CharWidth * textMesh.characterSize)));
+		int perLine = Mathf.Max(1, Mathf.FloorToInt(wantedWidth / CharWidth));
 		StringBuilder sb = new StringBuilder();
 		foreach (string paragraph in textMesh.text.Split('\n'))
 		{

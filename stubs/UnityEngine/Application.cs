@@ -16,7 +16,6 @@ namespace UnityEngine
 		/// <summary>Where Save writes and from where the keys are read (null: kept in memory only).</summary>
 		public static string FilePath
 		{
-			get { return path; }
 			set
 			{
 				path = value;
@@ -104,7 +103,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum SystemLanguage { English, French, Unknown }
+	public enum SystemLanguage { English, French }
 
 	public static class Application
 	{
@@ -124,9 +123,7 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		static int level = 3;
-		public static int GetQualityLevel() { return level; }
-		public static void SetQualityLevel(int index) { level = index; }
+		public static int GetQualityLevel() { return 3; }
 	}
 
 	public static class Debug

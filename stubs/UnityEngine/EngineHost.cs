@@ -74,7 +74,7 @@ namespace UnityEngine
 				pendingAwake = null;
 				foreach (Component c in list) awakeOne(c);
 			}
-			SceneManagement.SceneManager.RaiseLoaded(name);
+			SceneManagement.SceneManager.RaiseLoaded();
 		}
 
 		internal static void RequestScene(string name)

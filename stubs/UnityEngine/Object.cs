@@ -15,8 +15,6 @@ namespace UnityEngine
 
 		public virtual string name { get { return objectName; } set { objectName = value ?? string.Empty; } }
 
-		public int GetInstanceID() { return id; }
-
 		// A destroyed object equals null and is false as a bool, as the game's scripts rely on.
 		static bool isNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
 		public static bool operator ==(Object a, Object b)
@@ -33,7 +31,6 @@ namespace UnityEngine
 		public static Object Instantiate(Object original) { return Cloner.Clone(original, null, null, null); }
 		public static Object Instantiate(Object original, Transform parent) { return Cloner.Clone(original, null, null, parent); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, position, rotation, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Cloner.Clone(original, position, rotation, parent); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null, null, null); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Cloner.Clone(original, position, rotation, null); }
 
@@ -90,7 +87,6 @@ namespace UnityEngine
 		{
 			GameObject go = new GameObject(src.name);
 			go.layer = src.layer;
-			go.tag = src.tag;
 			go.activeSelfRaw = src.activeSelfRaw;
 			map[src] = go;
 			map[src.transform] = go.transform;

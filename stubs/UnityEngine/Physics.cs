@@ -16,8 +16,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public struct LayerMask
@@ -43,7 +41,6 @@ namespace UnityEngine
 	public class BoxCollider2D : Collider2D
 	{
 		public Vector2 size = new Vector2(1, 1);
-		public Vector2 offset = Vector2.zero;
 	}
 
 	public static class Physics
@@ -68,7 +65,6 @@ namespace UnityEngine
 						best = t;
 						hit.collider = box;
 						hit.point = ray.GetPoint(t);
-						hit.distance = t;
 					}
 				}
 			}
@@ -111,11 +107,10 @@ namespace UnityEngine
 		}
 	}
 
-	public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
+	public enum DepthTextureMode { None, Depth }
 
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5.4f;
 		public DepthTextureMode depthTextureMode = DepthTextureMode.None;
 

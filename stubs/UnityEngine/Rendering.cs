@@ -31,7 +31,6 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public string sortingLayerName = "Default";
-		public int sortingOrder;
 		Material mat;
 
 		/// <summary>This renderer's own material, copied on first use as in the engine.</summary>
@@ -42,7 +41,6 @@ namespace UnityEngine
 				if (mat == null || mat.owner != this) mat = new Material(mat ?? new Material()) { owner = this };
 				return mat;
 			}
-			set { mat = value; }
 		}
 	}
 
@@ -61,14 +59,13 @@ namespace UnityEngine
 		public Vector3 GetPosition(int index) { return positions[index]; }
 	}
 
-	public enum TextAlignment { Left, Center, Right }
+	public enum TextAlignment { Left, Center }
 
 	public class TextMesh : Component
 	{
 		public string text = string.Empty;
 		public Color color = Color.white;
 		public TextAlignment alignment = TextAlignment.Left;
-		public float characterSize = 1f;
 	}
 
 	public class AudioClip : Object
@@ -80,11 +77,7 @@ namespace UnityEngine
 	{
 		public float volume = 1f;
 		public float pitch = 1f;
-		public AudioClip clip;
-		/// <summary>The last clip played, so a run can tell what was heard.</summary>
-		public AudioClip lastPlayed;
 
-		public void Play() { lastPlayed = clip; }
-		public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { lastPlayed = clip; }
+		public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { }
 	}
 }

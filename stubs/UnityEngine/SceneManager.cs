@@ -4,12 +4,9 @@ using UnityEngine;
 
 namespace UnityEngine.SceneManagement
 {
-	public enum LoadSceneMode { Single, Additive }
+	public enum LoadSceneMode { Single }
 
-	public struct Scene
-	{
-		public string name { get; internal set; }
-	}
+	public struct Scene { }
 
 	public static class SceneManager
 	{
@@ -17,9 +14,9 @@ namespace UnityEngine.SceneManagement
 
 		public static void LoadScene(string sceneName) { EngineHost.RequestScene(sceneName); }
 
-		internal static void RaiseLoaded(string name)
+		internal static void RaiseLoaded()
 		{
-			if (sceneLoaded != null) sceneLoaded(new Scene { name = name }, LoadSceneMode.Single);
+			if (sceneLoaded != null) sceneLoaded(new Scene(), LoadSceneMode.Single);
 		}
 
 		internal static void ClearHandlers() { sceneLoaded = null; }

@@ -8,7 +8,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour, INotCloned
 {
-	public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic, easeInQuint, easeOutQuint, easeInOutQuint, easeOutExpo, spring, punch }
+	public enum EaseType { easeInQuint }
 
 	string kind;
 	Hashtable args;
@@ -28,13 +28,6 @@ public class iTween : MonoBehaviour, INotCloned
 		Hashtable h = new Hashtable();
 		for (int i = 0; i + 1 < args.Length; i += 2) h[args[i]] = args[i + 1];
 		return h;
-	}
-
-	static Hashtable with(Hashtable h, params object[] more)
-	{
-		Hashtable r = new Hashtable(h);
-		for (int i = 0; i + 1 < more.Length; i += 2) r[more[i]] = more[i + 1];
-		return r;
 	}
 
 	static void launch(GameObject target, string kind, Hashtable args)
@@ -132,7 +125,7 @@ public class iTween : MonoBehaviour, INotCloned
 				toV = kind == "moveby" ? fromV + axes(Vector3.zero) : args.ContainsKey("position") ? (Vector3)args["position"] : axes(fromV);
 				break;
 			case "rotateto":
-				fromV = local ? t.localEulerAngles : t.eulerAngles;
+				fromV = t.eulerAngles;
 				toV = args.ContainsKey("rotation") ? (Vector3)args["rotation"] : axes(fromV);
 				break;
 			case "scaleto":
@@ -208,7 +201,7 @@ public class iTween : MonoBehaviour, INotCloned
 				break;
 			case "rotateto":
 				Vector3 e = new Vector3(Mathf.LerpAngle(fromV.x, toV.x, p), Mathf.LerpAngle(fromV.y, toV.y, p), Mathf.LerpAngle(fromV.z, toV.z, p));
-				if (local) t.localEulerAngles = e; else t.eulerAngles = e;
+				t.eulerAngles = e;
 				break;
 			case "scaleto":
 				t.localScale = Vector3.Lerp(fromV, toV, p);
@@ -234,7 +227,7 @@ public class iTween : MonoBehaviour, INotCloned
 			case "value":
 				float v = fromF + (toF - fromF) * p;
 				if (args.ContainsKey("onupdate"))
-					target("onupdatetarget").SendMessage((string)args["onupdate"], v, SendMessageOptions.DontRequireReceiver);
+					gameObject.SendMessage((string)args["onupdate"], v);
 				break;
 			case "audio":
 				AudioSource a = GetComponent<AudioSource>();
@@ -253,17 +246,12 @@ public class iTween : MonoBehaviour, INotCloned
 		return Vector3.Lerp(path[i], path[i + 1], s - i);
 	}
 
-	GameObject target(string key)
-	{
-		return args.ContainsKey(key) && args[key] is GameObject ? (GameObject)args[key] : gameObject;
-	}
-
 	void complete()
 	{
 		finished = true;
 		Destroy(this);
 		if (args.ContainsKey("oncomplete"))
-			target("oncompletetarget").SendMessage((string)args["oncomplete"], args["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
+			(args["oncompletetarget"] as GameObject ?? gameObject).SendMessage((string)args["oncomplete"], null);
 	}
 
 	// ---- colours: sprites, texts and other renderers' materials, children included ----
