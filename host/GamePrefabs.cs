@@ -1,6 +1,6 @@
 // The prefabs the game scene's scripts load: the cards, the interfaces of the modes, and a few small
-// objects. Cards are 1.4 x 2.2 units, regions and events 2.6 x 1.8. Other FX/ and Sounds/ paths stay
-// blank placeholders.
+// objects, and the effects. Cards are 1.4 x 2.2 units, regions and events 2.6 x 1.8. Other FX/ and
+// Sounds/ paths stay blank placeholders.
 using UnityEngine;
 
 namespace Host
@@ -35,6 +35,29 @@ namespace Host
 			EngineHost.RegisterPrefab("FootAnim", () => { GameObject go = Build.Obj("FootAnim").Sprite(); go.AddComponent<TimedObject>().Timer = 2f; return go; });
 			// "NOTHING" rises and fades (CardEffectManager.ZeroLoot writes the text).
 			EngineHost.RegisterPrefab("FX/ZeroLoot", () => { GameObject go = Build.Text("ZeroLoot", string.Empty); go.AddComponent<AppearDisappearDie>(); return go; });
+			// A card that goes: a red bar and a scribble, red (blue for a fatigue), over its fading copy.
+			EngineHost.RegisterPrefab("FX/RedBar", () => Build.Obj("RedBar").Sprite().AddComponent<RedBarPunch>().gameObject);
+			foreach (string colour in new[] { "Red", "Blue" })
+				EngineHost.RegisterPrefab("FX/FX_Gribouille" + colour, () => Scribble("FX_Gribouille" + colour));
+			// A paid activation's trails, a hit on the event (it fades in) and a heal's glow (none at
+			// the lowest quality) end after 1 s.
+			EngineHost.RegisterPrefab("FX/FX_Travel", () => { GameObject go = Fx("FX_Travel"); Build.Obj("Trail", go.transform).Sprite(); go.AddComponent<TrailExplosion>(); return go; });
+			EngineHost.RegisterPrefab("FX/FX_HIT", () => Fx("FX_HIT").AddComponent<FadeFrom>().gameObject);
+			EngineHost.RegisterPrefab("FX/HealFx", () => Fx("HealFx").AddComponent<DestroyOnMinimumQuality>().gameObject);
+		}
+
+		static GameObject Fx(string name)
+		{
+			GameObject go = Build.Obj(name).Sprite();
+			go.AddComponent<TimedObject>().Timer = 1f;
+			return go;
+		}
+
+		static GameObject Scribble(string name)
+		{
+			Gribouille scribble = Build.Obj(name).Sprite().AddComponent<Gribouille>();
+			scribble.Shake = new Vector3(0.05f, 0.05f, 0);
+			return scribble.gameObject;
 		}
 
 		/// <summary>A player card: the name on top, the main effects above ActivationLimit, the

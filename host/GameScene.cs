@@ -146,7 +146,8 @@ namespace Host
 				Build.Text("title", string.Empty, card.transform, 0, 0.4f, -0.05f);
 				Build.Text("count", string.Empty, card.transform, 0, -0.3f, -0.05f);
 				card.AddComponent<ObjectiveCard>();
-				card.AddComponent<Zoomable>();
+				// A touch on a goal zooms it (mobile).
+				card.AddComponent<Zoomable>().LeftClickZoom = true;
 			}
 			Build.Text("ObjCount", string.Empty, objectives, 2f, 0.5f);
 			objectives.gameObject.AddComponent<ObjectiveDeck>();
@@ -165,6 +166,7 @@ namespace Host
 
 			Build.Text("DayText", string.Empty, null, -2.5f, 5.25f).AddComponent<DayText>();
 			Build.Text("PLACES_LEFT", string.Empty, null, 1.5f, 5.25f);
+			Build.Text("DistanceText", string.Empty, null, 5.5f, 5.25f).AddComponent<DistanceText>();
 			Build.Text("pdeckcount", string.Empty, null, -8.6f, -5.25f);
 		}
 

@@ -103,8 +103,7 @@ public class CurrentPlace : MonoBehaviour
 	public void RemoveCurrentPlace()
 	{
 		EndlessOverState.PLACES++;
-		if (DistanceText.Instance() != null)
-			DistanceText.Instance().UpdateText(1);
+		DistanceText.Instance().UpdateText(1);
 
 		DiscardPile.Instance().TakeBackLockedResources();
 

@@ -42,6 +42,22 @@ public class BoardTests
 	}
 
 	[Fact]
+	public void Job26_ATouchOnAGoalZoomsItOnMobile()
+	{
+		Boot("Splash");
+		GLOBALS.SCENARIO = string.Empty;
+		ObjectiveDeck.VERY_EASY = false;
+		EngineHost.LoadScene("GameMobile");
+		EngineHost.Play(1f);
+		Player.Click("ok");
+		Player.Click("ok");
+		Player.Click("OBJ1");
+		Assert.NotNull(ClicToPlay.Instance().GetComponent<ZoomOnCardMode>());
+		Assert.Equal(0f, Vector3.Distance(new Vector3(0, 0, -3), GameObject.Find("OBJ1").transform.position), 2);
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
 	public void Job27_TheDiscardPileShowsBelowTheBoard()
 	{
 		StartDesktop();
@@ -278,6 +294,34 @@ public class BoardTests
 		Assert.Equal(0f, flash.intensity, 2);
 		Assert.Equal(3, Health.Instance().HP);
 		Assert.False(Object.FindObjectOfType<UseCursor>().GetComponent<SpriteRenderer>().enabled);
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
+	public void Job37_TheEffectsOfLossHealActivationAndHitRunTheirScripts()
+	{
+		StartGame(() => EventDeck.Instance().CARDS.Insert(0, Event(EVENTS.rowIds.wolf)));
+		Deal(Idea("Bandage", "S", 1, "F", "PV", 1), Idea("Spear", "E", 1), R("M"), R("F"));
+		HashSet<string> seen = new HashSet<string>();
+		Action look = () => seen.UnionWith(Object.FindObjectsOfType<MonoBehaviour>().Select(b => b.name + " " + b.GetType().Name));
+		Action<Vector3> tap = at =>
+		{
+			EngineHost.MoveMouse(Camera.main.WorldToScreenPoint(at));
+			EngineHost.Press(0);
+			EngineHost.Frame();
+			EngineHost.Release(0);
+			look();
+			EngineHost.Play(1f);
+		};
+		Hand.Instance().KillCardIfPossible("M"); // a card lost, a fatigue removed
+		Hand.Instance().KillCardIfPossible("F");
+		look();
+		tap(HandCard("Bandage").transform.TransformPoint(new Vector3(0, -0.8f, 0))); // a paid activation that heals
+		Click(HandCard("Spear"));
+		tap(EventCardObject().transform.position); // a hit on the event
+		EngineHost.Play(1f);
+		Assert.Subset(seen, new HashSet<string> { "RedBar(Clone) RedBarPunch", "FX_GribouilleRed(Clone) Gribouille", "FX_GribouilleBlue(Clone) Gribouille",
+		                                          "FX_Travel(Clone) TrailExplosion", "FX_HIT(Clone) FadeFrom", "HealFx(Clone) DestroyOnMinimumQuality" });
 		Assert.Empty(EngineHost.Errors);
 	}
 

@@ -231,4 +231,18 @@ public class GameTests
 		Assert.Equal(2, EndlessOverState.DAYS);
 		Assert.Empty(EngineHost.Errors);
 	}
+
+	[Fact]
+	public void Job19_DistanceTextCountsTheRegionsTravelled()
+	{
+		StartGame();
+		Deal(R("M"), R("P"), R("S"));
+		string total = "/" + (PlaceDeck.Instance().CARDS.Count + 1);
+		Assert.Equal("Distance travelled: 0" + total, Player.TextOf(GameObject.Find("DistanceText")));
+		Region().GetComponent<PlaceCard>().Info.Needed = new int[3];
+		Player.Click("TravelButton");
+		EngineHost.Play(2f);
+		Assert.Equal("Distance travelled: 1" + total, Player.TextOf(GameObject.Find("DistanceText")));
+		Assert.Empty(EngineHost.Errors);
+	}
 }
