@@ -13,23 +13,24 @@ public class CharacterSelection : MonoBehaviour {
 	public bool IsScenario = false;
 
 	public static int STARTING_CARD = 0;
+	static int NEXT_CARD = 0;
 
 	/// <summary>
-	/// Pages advance by 5 and wrap to 0 once the start passes the unlocked count, e.g. with 7
-	/// unlocked: 0, 5, then 10 wraps to 0.
+	/// STARTING_CARD is a table row: the next page starts at the row after the last card shown
+	/// (Start widens a page past locked rows) and wraps to 0 once no unlocked row is left there.
 	/// </summary>
 	public static void NEXT_PAGE (bool isScenario) {
-		STARTING_CARD += 5;
-		if (STARTING_CARD > GetCharCount(isScenario))
+		STARTING_CARD = NEXT_CARD;
+		if (GetCharCount(isScenario, STARTING_CARD) == 0)
 		{
 			STARTING_CARD = 0;
 		}
 	}
 
-	public static int GetCharCount (bool isScenario)
+	public static int GetCharCount (bool isScenario, int from = 0)
 	{
 		int count = 0;
-		foreach (Google2u.CHARACTERSRow c in Google2u.CHARACTERS.Instance.Rows)
+		foreach (Google2u.CHARACTERSRow c in Google2u.CHARACTERS.Instance.Rows.GetRange(from, Google2u.CHARACTERS.Instance.Rows.Count - from))
 		{
 			// In scenario mode "Guy" is never listed or counted.
 			if (isScenario && c._name == "Guy") continue;
@@ -54,7 +55,7 @@ public class CharacterSelection : MonoBehaviour {
 		{
 			Google2u.CHARACTERSRow c = Google2u.CHARACTERS.Instance.Rows[i];
 
-                        if (IsScenario && c._name == "Guy") continue;
+			if (IsScenario && c._name == "Guy") { if (max < Google2u.CHARACTERS.Instance.Rows.Count) max++; continue; }
 			// Outside scenario mode "Guy" is always shown even without his flag, although
 			// GetCharCount does not count him.
 			if ((IsScenario && PlayerPrefs.GetInt("UNLOCK") >= c._unlock) || (!IsScenario && PlayerPrefs.GetInt(c._name) == 1) || (!IsScenario && c._name == "Guy"))
@@ -78,6 +79,7 @@ public class CharacterSelection : MonoBehaviour {
 				if (max < Google2u.CHARACTERS.Instance.Rows.Count) max++;
 			}
 		}
+		NEXT_CARD = max;
 
 		if (GetCharCount(IsScenario) >= 5)
 		{

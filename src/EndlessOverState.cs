@@ -19,6 +19,7 @@ public class EndlessOverState : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt("ENDLESS_REGIONS", PLACES);
 		}
+		SteamHandler.SetEndlessPlace(PLACES);
 
 		GameObject.Find("dayscount").GetComponent<TextMesh>().text = DAYS.ToString();
 		GameObject.Find("placescount").GetComponent<TextMesh>().text = PLACES.ToString();

@@ -99,18 +99,34 @@ public class MenuTests
 		EngineHost.Play(1);
 		Player.Click("scenarios");
 		string[] ids = Object.FindObjectsOfType<CharacterButton>().Select(b => b.Id).ToArray();
-		Assert.Equal(new[] { "Leader", "Meditator", "Guide", "Hunter" }, ids);
+		Assert.Equal(new[] { "Leader", "Meditator", "Guide", "Hunter", "Tracker" }, ids);
 		Assert.True(GameObject.Find("CharacterCard(Clone)").transform.Find("check").GetComponent<SpriteRenderer>().enabled);
 		EngineHost.Play(1);
 		Player.Click("NextCard");
 		ids = Object.FindObjectsOfType<CharacterButton>().Select(b => b.Id).ToArray();
-		Assert.Equal(new[] { "Tracker", "Priest", "Frigo", "Skeptic", "Recruiter" }, ids);
+		Assert.Equal(new[] { "Priest", "Frigo", "Skeptic", "Recruiter", "WindTracer" }, ids);
 		EngineHost.Play(1);
 		Player.Click("Skeptic");
 		EngineHost.Play(0.5f);
 		Assert.Equal("Skeptic", GLOBALS.SCENARIO);
 		Assert.Equal("Intro", EngineHost.SceneName);
 		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
+	public void Job05_ClassicPagesOfferEachUnlockedCharacterOnceThenWrap()
+	{
+		TestGame.Boot("MainMenu");
+		foreach (string name in new[] { "Priest", "Frigo", "Skeptic", "Recruiter", "WindTracer", "Author" }) PlayerPrefs.SetInt(name, 1);
+		EngineHost.Play(1);
+		Player.Click("classic");
+		string[] first = { "Guy", "Priest", "Frigo", "Skeptic", "Recruiter" };
+		foreach (string[] page in new[] { first, new[] { "WindTracer", "Author" }, first })
+		{
+			Assert.Equal(page, Object.FindObjectsOfType<CharacterButton>().Select(b => b.Id).ToArray());
+			EngineHost.Play(1);
+			Player.Click("NextCard");
+		}
 	}
 
 	[Fact]
@@ -244,5 +260,18 @@ public class MenuTests
 		Assert.Equal(46, PlayerPrefs.GetInt("UNLOCK"));
 		Assert.Equal(15, PlayerPrefs.GetInt("MODE_UNLOCK"));
 		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
+	public void Job36_AnEndlessRunOfFortyRegionsGrantsEndless40()
+	{
+		Steamworks.SteamAPI.Folder = Path.Combine(Path.GetTempPath(), "menutests_endless40");
+		if (Directory.Exists(Steamworks.SteamAPI.Folder)) Directory.Delete(Steamworks.SteamAPI.Folder, true);
+		TestGame.Boot("MainMenu", steam: true);
+		EngineHost.Play(1);
+		EndlessOverState.PLACES = 40;
+		EngineHost.LoadScene("EndlessOverState");
+		EngineHost.Play(1);
+		Assert.Contains("ENDLESS40", File.ReadAllText(Path.Combine(Steamworks.SteamAPI.Folder, "achievements.txt")));
 	}
 }
