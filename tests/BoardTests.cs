@@ -144,12 +144,22 @@ public class BoardTests
 	public void Job30_AGameSavedOnQuitComesBackWithContinue()
 	{
 		string prefs = Path.Combine(Path.GetTempPath(), "board-save-" + Guid.NewGuid() + ".txt");
-		StartGame(() => { PlayerPrefs.FilePath = prefs; EventDeck.Instance().CARDS.Insert(0, Event(EVENTS.rowIds.stone)); });
-		Deal(R("M"), R("P"), R("S"), R("S"), R("M"), R("F"), R("P"));
-		Region().GetComponent<PlaceCard>().Info.Needed = new[] { 2, 1, 0 };
+		CardInfo steel = new CardInfo("Steel", "steel", false, "MP", new List<bool> { true, false }, new List<string> { "E" }, new List<int> { 2 },
+		                              "S", true, new List<string> { "Pioche" }, new List<int> { 2 });
+		StartGame(() => { PlayerPrefs.FilePath = prefs; ActionDeck.Instance().CARDS.Insert(2, steel);
+		                  EventDeck.Instance().CARDS.InsertRange(0, new[] { Event(EVENTS.rowIds.stone), Event(EVENTS.rowIds.grizzly) }); });
+		Deal(R("M"), R("P"), R("S"), R("S"), R("M"), R("P"), R("F"), R("M"), Idea("Spear", "E", 2), R("S"));
+		Region().GetComponent<PlaceCard>().Info.Needed = new int[3];
+		Player.Click("TravelButton");
+		EngineHost.Play(2f);
+		Click(ActionOffer.Instance().ACTIONS[0]); // the Steel half paid: its M is gone
 		Click(HandCard("M"));
+		Click(ActionOffer.Instance().ACTIONS[0]);
+		Region().GetComponent<PlaceCard>().Info.Needed = new[] { 0, 2, 0 };
+		Click(HandCard("P"));
 		Click(Region());
-		Player.Key("Space");
+		Click(HandCard("Spear")); // the Grizzly's EEE: one E left
+		Click(EventCardObject());
 		Health.Instance().AffectHP(-1);
 		string before = GameState();
 		QuitAndContinue(prefs);
@@ -163,11 +173,7 @@ public class BoardTests
 	[Fact]
 	public void Job31_TheTutorialGoesStepByStepToTheEnd()
 	{
-		TestGame.Boot("Splash");
-		GLOBALS.SCENARIO = string.Empty;
-		TutorialManager.IS_TUTORIAL = true; // the menu's Tutorial item
-		EngineHost.LoadScene("GameMobile");
-		EngineHost.Play(2f);
+		StartTutorial();
 		TutorialManager tuto = TutorialManager.Instance();
 		Assert.Equal(TUTOTEXTS.Instance.GetRow("t1")._mob_en, TutoText());
 		Assert.Null(Object.FindObjectOfType<PlaceCard>());
@@ -233,7 +239,7 @@ public class BoardTests
 		Player.Key("R");
 		Assert.Equal("MainMenu", EngineHost.SceneName);
 		Assert.False(PlayerPrefs.HasKey("S_DAYS"));
-		Assert.Throws<ArgumentException>(() => Player.Find("cont"));
+		Assert.Null(GameObject.Find("cont"));
 		Assert.Equal(50, PlayerPrefs.GetInt("UNLOCK"));
 
 		GLOBALS.SCENARIO = string.Empty;
@@ -321,39 +327,9 @@ public class BoardTests
 	// ---- the rules they rest on ----
 
 	[Fact]
-	public void SaveAllThenLoadRestoresEveryDeckCardByCard()
-	{
-		CardInfo steel = new CardInfo("Steel", "steel", false, "MP", new List<bool> { true, false }, new List<string> { "E" }, new List<int> { 2 },
-		                              "S", true, new List<string> { "Pioche" }, new List<int> { 2 });
-		StartGame(() => { ActionDeck.Instance().CARDS.Insert(2, steel); EventDeck.Instance().CARDS.InsertRange(0, new[] { Event(EVENTS.rowIds.stone), Event(EVENTS.rowIds.stone) }); });
-		Deal(R("M"), R("P"), R("S"), R("S"), R("M"), R("P"), R("F"), R("M"), R("P"), R("S"));
-		Region().GetComponent<PlaceCard>().Info.Needed = new int[3];
-		Player.Click("TravelButton");
-		EngineHost.Play(2f);
-		Click(ActionOffer.Instance().ACTIONS[0]); // the Steel half paid: its M is gone
-		Click(HandCard("M"));
-		Click(ActionOffer.Instance().ACTIONS[0]);
-		Assert.Equal("P", steel.BuyCost);
-		Region().GetComponent<PlaceCard>().Info.Needed = new[] { 0, 2, 0 };
-		Click(HandCard("P"));
-		Click(Region());
-		GLOBALS.SAVE_ALL();
-		string saved = Decks();
-		GLOBALS.LOADED_GAME = true;
-		EngineHost.LoadScene("GameMobile");
-		EngineHost.Play(2f);
-		Assert.Equal(saved, Decks());
-		Assert.Empty(EngineHost.Errors);
-	}
-
-	[Fact]
 	public void ATutorialStepIsDoneOnlyByItsOwnValidation()
 	{
-		TestGame.Boot("Splash");
-		GLOBALS.SCENARIO = string.Empty;
-		TutorialManager.IS_TUTORIAL = true;
-		EngineHost.LoadScene("GameMobile");
-		EngineHost.Play(2f);
+		StartTutorial();
 		OK(); OK(); OK();
 		TutorialManager tuto = TutorialManager.Instance();
 		Assert.Equal("fulfill", tuto.currentTutoValidation);
@@ -402,6 +378,15 @@ public class BoardTests
 		EngineHost.Play(1f);
 	}
 
+	/// <summary>The main menu's Tutorial item.</summary>
+	static void StartTutorial()
+	{
+		TestGame.Boot("MainMenu");
+		EngineHost.Play(1f);
+		Player.Click("tutorial");
+		EngineHost.Play(3f);
+	}
+
 	static void OK() { Player.Click("OK"); }
 
 	/// <summary>The tutorial's latest text, unwrapped.</summary>
@@ -427,20 +412,6 @@ public class BoardTests
 			Player.Click("Health");
 	}
 
-	static string Names(IEnumerable<CardInfo> cards) { return string.Join(",", cards.Select(c => c.Name)); }
-
-	/// <summary>What a continued game must bring back: decks, hand, region, event, health, frost, day.</summary>
-	static string GameState()
-	{
-		return string.Join(" | ", Names(PlayerDeck.Instance().CARDS), string.Join(",", HandNames()),
-			Names(DiscardPile.Instance().DISCARDED.Select(c => c.GetComponent<Card>().Info)),
-			Names(ActionOffer.Instance().ACTIONS.Select(c => c.GetComponent<Card>().Info)), Names(ActionDeck.Instance().CARDS),
-			string.Join(",", PlaceDeck.Instance().CARDS.Select(p => p.Name)), CurrentPlace.Instance().Info.Name,
-			string.Join(",", CurrentPlace.Instance().Info.Needed), Names(PlaceLockedResources.Instance().LOCKED.Select(c => c.GetComponent<Card>().Info)),
-			CurrentEvent.Instance().Info.Name, string.Join(",", EventDeck.Instance().CARDS.Select(e => e.Name)),
-			Health.Instance().HP, Frost.Instance().TIME_BEFORE_FROST, EndlessOverState.DAYS, GameObject.Find("DayText").GetComponent<TextMesh>().text);
-	}
-
 	static string Seq<T>(List<T> l) { return l == null || l.Count == 0 ? "-" : string.Join(",", l); }
 
 	static string CardText(CardInfo c)
@@ -462,13 +433,16 @@ public class BoardTests
 	static string Cards(IEnumerable<CardInfo> cards) { return string.Join(" ", cards.Select(CardText)); }
 	static string Cards(IEnumerable<GameObject> cards) { return Cards(cards.Select(c => c.GetComponent<Card>().Info)); }
 
-	/// <summary>Every deck that SAVE_ALL saves, card by card, field by field.</summary>
-	static string Decks()
+	/// <summary>What a continued game must bring back: every deck SAVE_ALL saves, card by card and
+	/// field by field, the cards shown on the board, health, frost and day.</summary>
+	static string GameState()
 	{
 		return string.Join("\n", string.Join(" ", PlaceDeck.Instance().CARDS.Select(PlaceText)), string.Join(" ", PlaceDiscard.Instance().DISCARDED.Select(PlaceText)),
-			PlaceText(CurrentPlace.Instance().Info), Cards(PlaceLockedResources.Instance().LOCKED), Cards(PlayerDeck.Instance().CARDS),
-			Cards(Hand.Instance().CARDS), Cards(DiscardPile.Instance().DISCARDED), Cards(ActionDeck.Instance().CARDS),
+			PlaceText(CurrentPlace.Instance().Info), PlaceText(Region().GetComponent<PlaceCard>().Info), Cards(PlaceLockedResources.Instance().LOCKED),
+			Cards(PlayerDeck.Instance().CARDS), Cards(Hand.Instance().CARDS), Cards(DiscardPile.Instance().DISCARDED), Cards(ActionDeck.Instance().CARDS),
 			Cards(ActionDiscard.Instance().DISCARDED), Cards(ActionOffer.Instance().ACTIONS), string.Join(" ", EventDeck.Instance().CARDS.Select(EventText)),
-			string.Join(" ", EventDiscard.Instance().DISCARDED.Select(EventText)), EventText(CurrentEvent.Instance().Info));
+			string.Join(" ", EventDiscard.Instance().DISCARDED.Select(EventText)), EventText(CurrentEvent.Instance().Info),
+			EventText(EventCardObject().GetComponent<EventCard>().Info), Health.Instance().HP, Frost.Instance().TIME_BEFORE_FROST, EndlessOverState.DAYS,
+			GameObject.Find("DayText").GetComponent<TextMesh>().text);
 	}
 }

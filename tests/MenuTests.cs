@@ -132,9 +132,10 @@ public class MenuTests
 	[Fact]
 	public void CodexPagesIdeasAndEventsAndZooms()
 	{
-		TestGame.Boot("Codex");
-		GLOBALS.SCENARIO = string.Empty;
+		TestGame.Boot("MainMenu");
 		EngineHost.Play(1);
+		Player.Click("collection");
+		EngineHost.Play(2);
 		Assert.Equal(8, Object.FindObjectsOfType<Card>().Length);
 		Assert.Equal(6, Object.FindObjectsOfType<BoxCollider>().Count(b => b.name == "CardBack(Clone)"));
 		Player.Click("events");

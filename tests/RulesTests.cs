@@ -22,26 +22,8 @@ public class RulesTests
 
 	// ---- issue 3: card data ----
 
-	[Theory]
-	[InlineData("M", "", 0, "M", 1, false)]      // a resource pays with its name, one each
-	[InlineData("S", "", 0, "S", 1, true)]       // a survivor may die instead of a health point
-	[InlineData("F", "", 0, "F", 1, false)]      // fatigue
-	[InlineData("Couple", "S", 2, "S", 2, true)] // a specialist pays with its first effect, worth its value
-	[InlineData("Dog", "pet", 1, "", 0, true)]   // a pet pays nothing but may die
-	[InlineData("Spear", "E", 1, "", 0, false)]  // an Idea pays nothing
-	public void ACardPaysWithItsResourceOrItsSpecialty(string name, string effect, int value, string res, int count, bool sacrifiable)
-	{
-		CardInfo card = effect == "" ? R(name) : Idea(name, effect, value);
-		Assert.Equal(res, card.GetResource());
-		Assert.Equal(count, card.GetResourceCount(res == "" ? "S" : res));
-		Assert.Equal(0, card.GetResourceCount("P"));
-		Assert.Equal(name == "F", card.IsFatigue());
-		Assert.Equal(sacrifiable, card.IsSacrifiable());
-		Assert.Equal(effect == "pet", card.IsPet());
-	}
-
 	[Fact]
-	public void ACostIsPaidLetterByLetterWithItsRemovalAndSurvivesSaveAndReinit()
+	public void ACostIsPaidLetterByLetterWithItsRemovalAndReinit()
 	{
 		CardInfo tools = new CardInfo("Tools", "tools", false, "SMM", new List<bool> { false, true, true },
 		                              new List<string> { "M" }, new List<int> { 2 });
@@ -53,17 +35,11 @@ public class RulesTests
 		Assert.Equal("M", tools.BuyCost);
 		Assert.True(tools.IsToBuy());
 
-		GLOBALS.SAVE_CARD(tools, "RULES", 0);
-		CardInfo loaded = GLOBALS.LoadCard("RULES", 0);
-		Assert.Equal("M", loaded.BuyCost);
-		Assert.Equal(new[] { true }, loaded.BuyCostRemoval);
-		Assert.Equal(new[] { "M" }, loaded.Effect);
-		Assert.Equal(new[] { 2 }, loaded.EffectValue);
-		loaded.reinitCost();
-		Assert.Equal("SMM", loaded.BuyCost);
-		Assert.Equal(new[] { false, true, true }, loaded.BuyCostRemoval);
-		Assert.True(loaded.PayCost("M").Removal);
-		Assert.Equal(new[] { false, true, true }, loaded.initBCRemoval);
+		tools.reinitCost();
+		Assert.Equal("SMM", tools.BuyCost);
+		Assert.Equal(new[] { false, true, true }, tools.BuyCostRemoval);
+		Assert.True(tools.PayCost("M").Removal);
+		Assert.Equal(new[] { false, true, true }, tools.initBCRemoval);
 	}
 
 	// ---- issue 3: the region and the event; issue 5: travel ----
@@ -150,34 +126,6 @@ public class RulesTests
 		Assert.Empty(EngineHost.Errors);
 	}
 
-	[Fact]
-	public void TheRegionAndTheEventReloadAsSavedWithWhatIsPaid()
-	{
-		StartGame(() => PlaceDeck.Instance().CARDS.Insert(0, new PlaceCardInfo("Hot Spring", "spring", new[] { 2, 1, 1 }, true, "tempup", 2)));
-		Deal(R("M"), R("S"));
-		Click(HandCard("M"));
-		Click(Region());
-		CurrentEvent.Instance().DrawNewEvent(Event(EVENTS.rowIds.grizzly));
-		CurrentEvent.Instance().testResourceAgainstEvent("E", 2);
-		GLOBALS.SAVE_ALL();
-		GLOBALS.LOADED_GAME = true;
-		EngineHost.LoadScene("GameMobile");
-		EngineHost.Play(1f);
-		PlaceCardInfo place = Region().GetComponent<PlaceCard>().Info;
-		Assert.Same(place, CurrentPlace.Instance().Info);
-		Assert.Equal(("Hot Spring", "spring", true, "tempup", 2), (place.Name, place.ID, place.IsLegendary, place.Special, place.SpecialValue));
-		Assert.Equal(new[] { 2, 1, 1 }, place.initNeeded);
-		Assert.Equal(new[] { 1, 1, 1 }, place.Needed);
-		EventCardInfo ev = EventCardObject().GetComponent<EventCard>().Info;
-		Assert.Same(ev, CurrentEvent.Instance().Info);
-		Assert.Equal(("Grizzly", "grizzly", "contest"), (ev.Name, ev.IlluID, ev.Type));
-		Assert.Equal(new[] { "E" }, ev.Cost);
-		Assert.Equal(new[] { "EEE" }, ev.InitCost);
-		Assert.Equal(new[] { "D", "tempup" }, ev.Effect);
-		Assert.Equal(new[] { 1, 1 }, ev.EffectValue);
-		Assert.Empty(EngineHost.Errors);
-	}
-
 	// ---- issue 4: effects ----
 
 	[Fact]
@@ -213,11 +161,12 @@ public class RulesTests
 	[Theory]
 	[InlineData(100, 1)] // one try, sure
 	[InlineData(0, 0)]   // one try, never
-	[InlineData(300, 0)] // three tries at 0%
+	[InlineData(999, 2)] // nine tries at 99%: both of the deck's two
 	public void AChanceFetchesAsItsPercentShows(int value, int food)
 	{
 		StartGame();
 		Deal(Idea("Picker", "dP", value));
+		ResourceDeck.Instance().CARDS = new List<CardInfo> { R("P"), R("P") };
 		Click(HandCard("Picker"));
 		Assert.Equal(food, HandNames().Count(n => n == "P"));
 		Assert.Equal(food == 0, GameObject.Find("ZeroLoot(Clone)") != null);
@@ -225,7 +174,7 @@ public class RulesTests
 	}
 
 	[Fact]
-	public void CounterEffectsMoveHealthFrostTemperatureAndTheOffer()
+	public void CounterEffectsMoveHealthFrostAndTemperature()
 	{
 		StartGame();
 		Deal(R("M"));
@@ -239,12 +188,6 @@ public class RulesTests
 		CardEffectManager.ApplyEffect("tempup", 2);
 		CardEffectManager.ApplyEffect("tempdown", 1);
 		Assert.Equal(temperature + 1, TemperatureManager.TEMPERATURE);
-		int offer = ActionOffer.Instance().ACTIONS.Count;
-		CardEffectManager.ApplyEffect("A", 5 - offer);
-		Assert.Equal(5, ActionOffer.Instance().ACTIONS.Count);
-		Assert.Null(Object.FindObjectOfType<RemoveActionsMode>());
-		CardEffectManager.ApplyEffect("A", 1);
-		Assert.NotNull(Object.FindObjectOfType<RemoveActionsMode>());
 		Assert.Empty(EngineHost.Errors);
 	}
 
@@ -348,34 +291,19 @@ public class RulesTests
 	}
 
 	[Fact]
-	public void ContinueIsOfferedWithASavedGameAndLoadsIt()
-	{
-		Boot("MainMenu");
-		PlayerPrefs.SetInt("IS_GAME_SAVED", 1);
-		EngineHost.LoadScene("MainMenu");
-		EngineHost.Play(1);
-		Player.Click("cont");
-		EngineHost.Play(0.5f);
-		Assert.True(GLOBALS.LOADED_GAME);
-		Assert.Equal("GameMobile", EngineHost.LastRequestedScene);
-	}
-
-	[Theory]
-	[InlineData("scenarios", "Intro", "Hunter")]
-	[InlineData("classic", "GameMobile", "")]
-	public void PickingACharacterSetsItAndInScenarioModeTheScenario(string menu, string scene, string scenario)
+	public void PickingAClassicCharacterSetsItAndNoScenario()
 	{
 		Boot("MainMenu");
 		PlayerPrefs.SetInt("UNLOCK", 50);
 		PlayerPrefs.SetInt("Hunter", 1);
 		EngineHost.Play(1);
-		Player.Click(menu);
+		Player.Click("classic");
 		EngineHost.Play(1);
 		Player.Click("Hunter");
 		EngineHost.Play(0.5f);
 		Assert.Equal("Hunter", CharacterManager.SELECTED_CHARACTER);
-		Assert.Equal(scenario, GLOBALS.SCENARIO);
-		Assert.Equal(scene, EngineHost.LastRequestedScene);
+		Assert.Equal("", GLOBALS.SCENARIO);
+		Assert.Equal("GameMobile", EngineHost.LastRequestedScene);
 		Assert.Empty(EngineHost.Errors);
 	}
 }

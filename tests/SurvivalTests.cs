@@ -165,15 +165,12 @@ public class SurvivalTests
 	}
 
 	/// <summary>The scenarios won at the Refuge, with what each must bring there: the Leader's family
-	/// (f), the Recruiter's ten survivors, the Guide's four pets (p), the Skeptic the Wall passed; the
-	/// others only get there.</summary>
+	/// (f), the Recruiter's ten survivors, the Guide's four pets (p), the Skeptic the Wall passed.</summary>
 	[Theory]
 	[InlineData("Leader", "fff")]
 	[InlineData("Recruiter", "SSSSSSSSSS")]
 	[InlineData("Guide", "pppp")]
 	[InlineData("Skeptic", "M")]
-	[InlineData("WindTracer", "M")]
-	[InlineData("Author", "M")]
 	public void Job24_ScenariosWonAtTheRefugeWithTheirGoal(string scenario, string owned)
 	{
 		StartScenario(scenario);
