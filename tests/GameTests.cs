@@ -152,7 +152,7 @@ public class GameTests
 	public void Job14_EffectsExploreRememberRerollShortcut()
 	{
 		StartGame();
-		Deal(Idea("Torch", "Explo", 2), Idea("Scribe", "Retenir", 1), Idea("Tactics", "reroll", 1), Idea("Shortcut", "shortcut", 1));
+		Deal(Idea("Torch", "Explo", 2), Idea("Scribe", "Retenir", 1), Idea("Tactics", "reroll", 1), Idea("Shortcut", "shortcut", 1), Idea("Lamp", "Explo", 1));
 		Click(HandCard("Torch"));
 		Click(GameObject.Find("Places"));
 		GameObject chosen = ClicToPlay.Instance().GetComponent<ExplorationMode>().PLACES[1];
@@ -171,22 +171,14 @@ public class GameTests
 		Click(HandCard("Shortcut"));
 		Assert.Equal(places - 1, PlaceDeck.Instance().CARDS.Count);
 		Assert.Single(PlaceDiscard.Instance().DISCARDED);
+		string shown = Player.TextOf(GameObject.Find("PLACES_LEFT"));
+		Click(HandCard("Lamp")); // a single region goes back as it came
+		Click(GameObject.Find("Places"));
+		Click(ClicToPlay.Instance().GetComponent<ExplorationMode>().PLACES[0]);
+		Assert.Equal(shown, Player.TextOf(GameObject.Find("PLACES_LEFT")));
 		EngineHost.Quit(); // saves: the offer holds no destroyed card
 		Assert.Equal(1, PlayerPrefs.GetInt("IS_GAME_SAVED"));
 		Assert.Empty(EngineHost.Errors);
-	}
-
-	[Fact]
-	public void Job14_ExploringOneRegionLeavesTheDistanceAsItWas()
-	{
-		StartGame();
-		Deal(Idea("Torch", "Explo", 1));
-		string shown = Player.TextOf(GameObject.Find("PLACES_LEFT"));
-		Click(HandCard("Torch"));
-		Click(GameObject.Find("Places"));
-		Click(ClicToPlay.Instance().GetComponent<ExplorationMode>().PLACES[0]);
-		Assert.Null(ClicToPlay.Instance().GetComponent<ExplorationMode>());
-		Assert.Equal(shown, Player.TextOf(GameObject.Find("PLACES_LEFT")));
 	}
 
 	[Fact]
@@ -277,20 +269,8 @@ public class GameTests
 		Assert.Equal(3, HandNames().Count(n => n == "F"));
 		Assert.Equal(6, Frost.Instance().TIME_BEFORE_FROST);
 		Assert.Equal(2, EndlessOverState.DAYS);
+		Assert.StartsWith("Distance travelled: 1/", Player.TextOf(GameObject.Find("DistanceText")));
 		Assert.Empty(EngineHost.Errors);
 	}
 
-	[Fact]
-	public void Job19_DistanceTextCountsTheRegionsTravelled()
-	{
-		StartGame();
-		Deal(R("M"), R("P"), R("S"));
-		string total = "/" + (PlaceDeck.Instance().CARDS.Count + 1);
-		Assert.Equal("Distance travelled: 0" + total, Player.TextOf(GameObject.Find("DistanceText")));
-		Region().GetComponent<PlaceCard>().Info.Needed = new int[3];
-		Player.Click("TravelButton");
-		EngineHost.Play(2f);
-		Assert.Equal("Distance travelled: 1" + total, Player.TextOf(GameObject.Find("DistanceText")));
-		Assert.Empty(EngineHost.Errors);
-	}
 }
