@@ -32,7 +32,7 @@ namespace Host
 			EngineHost.RegisterPrefab("PayForCard", PayForCard);
 			EngineHost.RegisterPrefab("TUTO_FloatingText", TutoText);
 			EngineHost.RegisterPrefab("BigObjectiveCard", BigObjectiveCard);
-			EngineHost.RegisterPrefab("FootAnim", () => { GameObject go = Build.Obj("FootAnim").Sprite(); go.AddComponent<TimedObject>().Timer = 2f; return go; });
+			EngineHost.RegisterPrefab("FootAnim", () => Fx("FootAnim", 2f));
 			// "NOTHING" rises and fades (CardEffectManager.ZeroLoot writes the text).
 			EngineHost.RegisterPrefab("FX/ZeroLoot", () => { GameObject go = Build.Text("ZeroLoot", string.Empty); go.AddComponent<AppearDisappearDie>(); return go; });
 			// A card that goes: a red bar and a scribble, red (blue for a fatigue), over its fading copy.
@@ -46,10 +46,11 @@ namespace Host
 			EngineHost.RegisterPrefab("FX/HealFx", () => Fx("HealFx").AddComponent<DestroyOnMinimumQuality>().gameObject);
 		}
 
-		static GameObject Fx(string name)
+		/// <summary>A blank sprite that goes after timer seconds.</summary>
+		static GameObject Fx(string name, float timer = 1f)
 		{
 			GameObject go = Build.Obj(name).Sprite();
-			go.AddComponent<TimedObject>().Timer = 1f;
+			go.AddComponent<TimedObject>().Timer = timer;
 			return go;
 		}
 
