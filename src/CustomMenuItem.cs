@@ -36,13 +36,18 @@ public class CustomMenuItem : MonoBehaviour {
 		switch (Variable)
 		{
 		case CustomMenuVariable.Distance: 
-			// Distance can never be lower than the legend count, nor below 1; it is only
-			// re-clamped when Distance itself changes.
+			// Distance can never be lower than the legend count, nor below 1; a change of the
+			// legends clamps it again.
 			Value = Mathf.Clamp(Value, Mathf.Max(GetCurrentLegends(),1), 30);
 			GLOBALS.PLACES_COUNT = Value; break;
 		case CustomMenuVariable.Legends: 
 			Value = Mathf.Clamp(Value, 0, 6);
-			GLOBALS.LEGENDS_COUNT = Value; break;
+			GLOBALS.LEGENDS_COUNT = Value;
+			foreach (CustomMenuItem c in FindObjectsOfType<CustomMenuItem>())
+			{
+				if (c.Variable == CustomMenuVariable.Distance) { c.updateVariable(); c.updateValueText(); }
+			}
+			break;
 		case CustomMenuVariable.Objectives: 
 			Value = Mathf.Clamp(Value, 1, 3);
 			ObjectiveDeck.OBJECTIVE_COUNT = Value; break;

@@ -8,10 +8,10 @@ public class DayText : MonoBehaviour {
 	void Start () {
 		if(GLOBALS.LOADED_GAME){
 			Debug.Log("Loading days..." + EndlessOverState.DAYS);
-			// One less than the saved count, because UpdateText adds 1 right after.
-			daysPast = EndlessOverState.DAYS - 1;
+			// The saved count, shown as it is: UpdateText below adds nothing to it.
+			daysPast = EndlessOverState.DAYS;
 		}
-		UpdateText();
+		UpdateText(GLOBALS.LOADED_GAME ? 0 : 1);
 	}
 
 	/// <summary>

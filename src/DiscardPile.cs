@@ -240,6 +240,7 @@ public class DiscardPile : Deck
 			return;
 
 		Debug.Log("hiding");
+		displaying = false;
 		foreach (GameObject obj in DISCARDED)
 		{
 			iTween.MoveTo(obj, new Vector3(transform.position.x, transform.position.y, obj.transform.position.z), 1);

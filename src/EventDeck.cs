@@ -176,12 +176,16 @@ public class EventDeck : Deck
 		if (CARDS.Count == 0)
 			ShuffleDiscardInDeck();
 
-		DisplayBacks(CARDS.Count, false);
-		// A joker sends a contest event straight to the discard and returns the next card instead.
+		// A joker sends a contest event straight to the discard and returns the next card instead,
+		// refilling the pile when that was the last one.
 		if (GLOBALS.EVENT_JOKERS > 0 && CARDS[0].Type == "contest") {
 			EventDiscard.Instance().AddCard(CARDS.PopAt(0));
 			GLOBALS.EVENT_JOKERS--;
+			if (CARDS.Count == 0)
+				ShuffleDiscardInDeck();
 		}
+		// Shows the count after removal.
+		DisplayBacks(CARDS.Count - 1, false);
 		return CARDS.PopAt(0);
 	}
 }

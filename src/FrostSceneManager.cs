@@ -66,6 +66,7 @@ public class FrostSceneManager : MonoBehaviour {
 		if (currentTextId > MaxText)
 		{
 			FadeToWhite.FADE_TO_STATE(GLOBALS.GetGameStateId(), 1f);
+			Destroy(this);
 			return;
 		}
 		if (currentText)

@@ -43,6 +43,7 @@ public class MobileZoom : MonoBehaviour
 			}
 			else
 			{
+				touchedOnce = false;
 				onDoubleTouch();
 			}
 		}

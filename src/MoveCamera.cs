@@ -83,8 +83,7 @@ public class MoveCamera : MonoBehaviour
 		Vector2 mousePos = Input.mousePosition;
 
 		// Holding the mouse within the bottom sixtieth of the screen for longer than wtime seconds
-		// slides the camera down; any frame outside that zone skips this branch without resetting
-		// timer.
+		// slides the camera down; any frame outside that zone starts the wait over.
 		if ( currentState == CameraPosition.center && mousePos.y < topBorder && !GLOBALS.MOBILE )
 		{
 			timer += Time.deltaTime;
@@ -108,7 +107,7 @@ public class MoveCamera : MonoBehaviour
 				displayDiscard ();
 			}
 		}
-
+		timer = 0f;
 	}
 
 

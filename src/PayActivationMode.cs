@@ -61,7 +61,7 @@ public class PayActivationMode : PaymentMode {
             return;
         }
 
-        // Clicking the card being activated cancels, unless it is AutoDestruct.
+        // Clicking the card being activated cancels the action, unless it is AutoDestruct.
         if (hit.collider.gameObject == cardToBuy.gameObject)
         {
             if(cardToBuy.Info.ActivationCost == "AutoDestruct")
@@ -72,7 +72,10 @@ public class PayActivationMode : PaymentMode {
                 BuyOK();
             }
             else
-                CancelBuy();
+            {
+                DestroyThis();
+                ClicToPlay.Instance().CancelAction();
+            }
             return;
         }
 

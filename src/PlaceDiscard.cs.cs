@@ -49,7 +49,9 @@ public class PlaceDiscard : Deck
 				PlayerPrefs.GetString("PLACEDISCARD_NAME_" + i),
 				PlayerPrefs.GetString("PLACEDISCARD_ID_" + i),
 				initNeeded,
-				PlayerPrefs.GetInt("PLACEDISCARD_ISLEGEND_" + i) == 1
+				PlayerPrefs.GetInt("PLACEDISCARD_ISLEGEND_" + i) == 1,
+				PlayerPrefs.GetString("PLACEDISCARD_SPECIAL_" + i),
+				PlayerPrefs.GetInt("PLACEDISCARD_SPECVAL_" + i)
 			);
 			DISCARDED.Add(info);
 		}
@@ -66,6 +68,8 @@ public class PlaceDiscard : Deck
 			for (int j = 0; j < 3; j++)
 				PlayerPrefs.SetInt("PLACEDISCARD_INITNEEDED_" + j + "_" + i, info.initNeeded[j]);
 			PlayerPrefs.SetInt("PLACEDISCARD_ISLEGEND_" + i, info.IsLegendary ? 1 : 0);
+			PlayerPrefs.SetString("PLACEDISCARD_SPECIAL_" + i, info.Special);
+			PlayerPrefs.SetInt("PLACEDISCARD_SPECVAL_" + i, info.SpecialValue);
 		}
 	}
 }

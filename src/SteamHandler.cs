@@ -65,9 +65,9 @@ public class SteamHandler : MonoBehaviour {
             return;
         }
 
-        // GetBytes of an int literal gives a 4-byte buffer, and only its length matters because
-        // FileRead overwrites it.
-        byte[] bytes = System.BitConverter.GetBytes(8);
+        // GetBytes of an int literal gives a 4-byte buffer, which FileRead overwrites; a read that
+        // fails leaves 0, which raises nothing.
+        byte[] bytes = System.BitConverter.GetBytes(0);
         SteamRemoteStorage.FileRead("F_UNLOCK", bytes, bytes.Length);
         int unlock = System.BitConverter.ToInt32(bytes, 0);
 
@@ -80,7 +80,7 @@ public class SteamHandler : MonoBehaviour {
             Debug.Log("written unlock to player prefs..." + unlock);
         }
         
-        bytes = System.BitConverter.GetBytes(8);
+        bytes = System.BitConverter.GetBytes(0);
         SteamRemoteStorage.FileRead("F_MODEUNLOCK", bytes, bytes.Length);
         int modeunlock = System.BitConverter.ToInt32(bytes, 0);
         if (modeunlock > PlayerPrefs.GetInt("MODE_UNLOCK"))

@@ -55,6 +55,9 @@ public class TutorialManager : MonoBehaviour
         // objects. They are cached so "theend" can reactivate them.
         EndTurnButton = FindObjectOfType<EndTurnButton>().gameObject;
         TravelButton = FindObjectOfType<TravelButton>().gameObject;
+        // The board cover's own colour, which each fade-in comes back to after a fade-out to zero.
+        if (!GLOBALS.MOBILE)
+            cacheColor = GameObject.Find("CacheTutorial").GetComponent<SpriteRenderer>().color;
         
         DisplayText();
 	}
@@ -108,6 +111,7 @@ public class TutorialManager : MonoBehaviour
         if (!GLOBALS.MOBILE && !hideOK() && !cacheOn)
         {
             GameObject.Find("CacheTutorial").GetComponent<SpriteRenderer>().enabled = true;
+            GameObject.Find("CacheTutorial").GetComponent<SpriteRenderer>().color = cacheColor;
             iTween.FadeFrom(GameObject.Find("CacheTutorial"), 0, 1); ;
             cacheOn = true;
         }
@@ -128,6 +132,7 @@ public class TutorialManager : MonoBehaviour
     }
 
     bool cacheOn = false;
+    Color cacheColor;
 
     /// <summary>
     /// True when the step is validated by a game action or a region count. False means the player

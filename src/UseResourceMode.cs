@@ -260,7 +260,6 @@ public class UseResourceMode : Mode
         else if (clicked.GetComponent<Card>() != null && !clicked.GetComponent<Card>().Info.IsToBuy() && clicked.GetComponent<Card>().Info.ActivationCost == Resource)
         {
             DropCardOnCard(clicked.GetComponent<Card>());
-            ToDestroy();
         }
         else if (testCharaPower(clicked))
         {

@@ -59,10 +59,11 @@ public class Zoomable : MonoBehaviour
         }
 
         // A zoom mode already on the main object means another zoom is open, so this click closes
-        // it instead.
+        // it instead: the zoomed card goes back, and any other card stays where it is.
         if (GetMainGO().GetComponent<ZoomOnCardMode>() != null)
         {
-            leaveZoom();
+            if (tSelected)
+                leaveZoom();
             return;
         }
         

@@ -38,6 +38,13 @@ public class BoardTests
 		Assert.Null(ClicToPlay.Instance().GetComponent<ZoomOnCardMode>());
 		Assert.Empty(Object.FindObjectsOfType<PointingLine>());
 		Assert.Equal(0f, Vector3.Distance(home, card.transform.position), 2);
+		Player.Click(Index(card), 1);
+		GameObject other = HandCard("M");
+		Vector3 at = other.transform.position;
+		Player.Click(Index(other), 1); // a right click on another card closes the zoom, and that card stays
+		Assert.Null(ClicToPlay.Instance().GetComponent<ZoomOnCardMode>());
+		Assert.Equal(0f, Vector3.Distance(at, other.transform.position), 2);
+		Assert.Equal(1f, other.transform.localScale.x, 2);
 		Assert.Empty(EngineHost.Errors);
 	}
 
@@ -149,7 +156,10 @@ public class BoardTests
 		StartGame(() => { PlayerPrefs.FilePath = prefs; ActionDeck.Instance().CARDS.Insert(2, steel);
 		                  EventDeck.Instance().CARDS.InsertRange(0, new[] { Event(EVENTS.rowIds.stone), Event(EVENTS.rowIds.grizzly) }); });
 		Deal(R("M"), R("P"), R("S"), R("S"), R("M"), R("P"), R("F"), R("M"), Idea("Spear", "E", 2), R("S"));
-		Region().GetComponent<PlaceCard>().Info.Needed = new int[3];
+		PlaceCardInfo left = Region().GetComponent<PlaceCard>().Info;
+		left.Needed = new int[3];
+		left.Special = "tempup"; // a special region in the place discard
+		left.SpecialValue = 2;
 		Player.Click("TravelButton");
 		EngineHost.Play(2f);
 		Click(ActionOffer.Instance().ACTIONS[0]); // the Steel half paid: its M is gone
@@ -224,6 +234,19 @@ public class BoardTests
 		int days = EndlessOverState.DAYS;
 		Player.Key("Space"); // a game like any other now
 		Assert.Equal(days + 1, EndlessOverState.DAYS);
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
+	public void Job31_OnDesktopTheBoardCoverComesBackAtTheNextOKStep()
+	{
+		StartTutorial(true);
+		SpriteRenderer cover = GameObject.Find("CacheTutorial").GetComponent<SpriteRenderer>();
+		OK(); OK(); OK();
+		TutoTravel(); // t4 and t5 act on the board: the cover fades out; t6 is an OK step
+		Assert.Equal(6, TutorialManager.Instance().currentTuto);
+		Assert.True(cover.enabled);
+		Assert.Equal(1f, cover.color.a, 2);
 		Assert.Empty(EngineHost.Errors);
 	}
 
@@ -379,9 +402,9 @@ public class BoardTests
 	}
 
 	/// <summary>The main menu's Tutorial item.</summary>
-	static void StartTutorial()
+	static void StartTutorial(bool desktop = false)
 	{
-		TestGame.Boot("MainMenu");
+		TestGame.Boot("MainMenu", desktop);
 		EngineHost.Play(1f);
 		Player.Click("tutorial");
 		EngineHost.Play(3f);

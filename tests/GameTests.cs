@@ -141,10 +141,30 @@ public class GameTests
 		StartGame();
 		Deal(Idea("Fire", "Pioche", 1, "M", "Pioche", 3), R("M"), R("S"), R("P"), R("P"), R("P"), R("S"), R("S"));
 		ClickAt(HandCard("Fire").transform.TransformPoint(new Vector3(0, -0.8f, 0)));
+		Click(HandCard("Fire")); // the card itself calls the activation off
+		Assert.Null(ClicToPlay.Instance().GetComponent<PayActivationMode>());
+		Assert.False(HandCard("Fire").transform.Find("FXWait").gameObject.activeSelf);
+		Assert.Null(ClicToPlay.Instance().selectedCard);
+		ClickAt(HandCard("Fire").transform.TransformPoint(new Vector3(0, -0.8f, 0)));
 		Click(HandCard("M"));
 		Assert.Null(ClicToPlay.Instance().GetComponent<PayActivationMode>());
 		Assert.Equal(new[] { "M", "Fire" }, DiscardPile.Instance().DISCARDED.Select(c => c.GetComponent<Card>().Info.Name));
 		Assert.Equal(new[] { "S", "P", "P", "P", "S", "S" }, HandNames());
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
+	public void Job13_AnAttackPaysAnActivationWhoseEffectIsThenPicked()
+	{
+		CardInfo trap = new CardInfo("Trap", "trap", false, string.Empty, null, new List<string>(), new List<int>(), "E", false,
+		                             new List<string> { "R", "Pioche" }, new List<int> { 1, 1 });
+		StartGame();
+		Deal(Idea("Spear", "E", 1), trap, R("M"), R("M"), R("M"), R("P"));
+		Click(HandCard("Spear"));
+		Click(HandCard("Trap"));
+		Click(Object.FindObjectsOfType<EffectCard>().Single(e => e.Info.Effect == "Pioche").gameObject);
+		Assert.Equal(new[] { "Spear", "Trap" }, DiscardPile.Instance().DISCARDED.Select(c => c.GetComponent<Card>().Info.Name));
+		Assert.Equal(new[] { "M", "M", "M", "P" }, HandNames());
 		Assert.Empty(EngineHost.Errors);
 	}
 
@@ -270,6 +290,22 @@ public class GameTests
 		Assert.Equal(6, Frost.Instance().TIME_BEFORE_FROST);
 		Assert.Equal(2, EndlessOverState.DAYS);
 		Assert.StartsWith("Distance travelled: 1/", Player.TextOf(GameObject.Find("DistanceText")));
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
+	public void Job19_AJokerSkipsTheLastContestEventOfThePile()
+	{
+		StartGame(() => EventDeck.Instance().CARDS.Insert(0, Event(EVENTS.rowIds.survivors)));
+		Deal(R("M"), R("P"), R("S"), R("S"), R("M"));
+		EventDeck.Instance().CARDS = new List<EventCardInfo> { Event(EVENTS.rowIds.wolf) };
+		GLOBALS.EVENT_JOKERS = 1;
+		CurrentPlace.Instance().Info.Needed = new int[3];
+		Player.Click("TravelButton");
+		EngineHost.Play(2f);
+		Assert.Equal(0, GLOBALS.EVENT_JOKERS);
+		Assert.NotNull(CurrentEvent.Instance().Info);
+		Assert.Single(EventDeck.Instance().CARDS);
 		Assert.Empty(EngineHost.Errors);
 	}
 

@@ -91,6 +91,19 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void CustomDistanceStaysAtOrAboveTheLegends()
+	{
+		TestGame.Boot("MainMenu");
+		EngineHost.Play(1);
+		Player.Click("custom");
+		GameObject.Find("distance").GetComponent<CustomMenuItem>().Value = 2;
+		foreach (string b in new[] { "distance-", "legends+", "legends+" })
+			Player.Click(b);
+		Assert.Equal(3, GLOBALS.PLACES_COUNT);
+		Assert.Equal("3", Player.TextOf(GameObject.Find("distance").transform.Find("value").gameObject));
+	}
+
+	[Fact]
 	public void ScenarioChoicePagesFiveAtATimeAndStartsTheIntro()
 	{
 		TestGame.Boot("MainMenu");

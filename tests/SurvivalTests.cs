@@ -231,16 +231,20 @@ public class SurvivalTests
 		Assert.Empty(EngineHost.Errors);
 	}
 
-	[Fact]
-	public void Job24_APriestGameContinuesWithItsHandSize()
+	/// <summary>A continued game shows what it showed when it was saved: the Priest's hand size, the
+	/// Frigo's day (which counts only at the lowest temperature).</summary>
+	[Theory]
+	[InlineData("Priest", "dcount")]
+	[InlineData("Frigo", "DayText")]
+	public void Job24_AScenarioGameContinuesAsItWasSaved(string scenario, string counter)
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), "priest-save-" + Guid.NewGuid() + ".txt");
-		StartScenario("Priest");
+		string prefs = Path.Combine(Path.GetTempPath(), scenario + "-save-" + Guid.NewGuid() + ".txt");
+		StartScenario(scenario);
 		PlayerPrefs.FilePath = prefs;
 		Deal(R("M"));
-		string shown = Shown("dcount");
+		string shown = Shown(counter);
 		QuitAndContinue(prefs);
-		Assert.Equal(shown, Shown("dcount"));
+		Assert.Equal(shown, Shown(counter));
 		File.Delete(prefs);
 	}
 

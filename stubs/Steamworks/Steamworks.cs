@@ -51,6 +51,7 @@ namespace Steamworks
 
 		public static int FileRead(string file, byte[] data, int cubDataToRead)
 		{
+			if (!FileExists(file)) return 0; // nothing read, the buffer untouched
 			byte[] bytes = File.ReadAllBytes(Path.Combine(SteamAPI.Folder, file));
 			int n = Math.Min(cubDataToRead, bytes.Length);
 			Array.Copy(bytes, data, n);
