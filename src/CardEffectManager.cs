@@ -213,7 +213,7 @@ public class CardEffectManager : MonoBehaviour
     /// </summary>
     public static void AnimatedDrawDeath(CardInfo info)
     {
-        GameObject go = (GameObject)Instantiate(PreloadBank.GetObject("Card"), ResourceDeck.Instance().transform.position, Quaternion.identity);
+        GameObject go = Instantiate(PreloadBank.GetObject("Card"), ResourceDeck.Instance().transform.position, Quaternion.identity);
         go.GetComponent<Card>().Init(info);
         // Only a picture: it takes no clicks and no highlights.
         go.GetComponent<Collider>().enabled = false;

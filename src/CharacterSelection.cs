@@ -101,7 +101,7 @@ public class CharacterSelection : MonoBehaviour {
 	public void OrderCardGOs () {
 		if (CARDS.Count == 0) return;
 		// Spacing shrinks once more than six cards are shown, e.g. 8 cards give 1.5*6/8 = 1.125.
-		float space = Mathf.Min(CARDS_SPACE, CARDS_SPACE * 6f / (float) CARDS.Count);
+		float space = Mathf.Min(CARDS_SPACE, CARDS_SPACE * 6f / CARDS.Count);
 
 		for (int i = 0; i < CARDS.Count; i++)
 		{
@@ -112,7 +112,7 @@ public class CharacterSelection : MonoBehaviour {
 			iTween.RotateTo(CARDS[i], iTween.Hash("z", rot,"delay",i * 0.1f));
 			// Cards are centred on x around zero, sink lower the more they tilt, and each stacks
 			// slightly further in z; the 0.1 s per-index delay staggers the animation.
-			iTween.MoveTo(CARDS[i], iTween.Hash("x", (float) i * space - (float) CARDS.Count/2f * space, "y", - Mathf.Abs(rot/30f),"z",(float)i*CARDS_Z_SPACE,"islocal", true,"time",1,"delay",i * 0.1f));
+			iTween.MoveTo(CARDS[i], iTween.Hash("x", i * space - CARDS.Count/2f * space, "y", - Mathf.Abs(rot/30f),"z",i*CARDS_Z_SPACE,"islocal", true,"time",1,"delay",i * 0.1f));
 		}
 	}
 }

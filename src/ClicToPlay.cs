@@ -391,7 +391,7 @@ public class ClicToPlay : MonoBehaviour {
 			DestroyImmediate(it);
 		}
 		
-		GameObject go = (GameObject) Instantiate(card, card.transform.position, card.transform.rotation);
+		GameObject go = Instantiate(card, card.transform.position, card.transform.rotation);
 		DestroyImmediate(go.GetComponent<BaseCard>());
 		TimedObject to = go.AddComponent<TimedObject>();
 		to.Timer = 1F;
@@ -433,7 +433,7 @@ public class ClicToPlay : MonoBehaviour {
 			DestroyImmediate(it);
 			}
 
-		GameObject go = (GameObject) Instantiate(card, card.transform.position, card.transform.rotation);
+		GameObject go = Instantiate(card, card.transform.position, card.transform.rotation);
 		DestroyImmediate(go.GetComponent<BaseCard>());
 		TimedObject to = go.AddComponent<TimedObject>();
 		to.Timer = 1F;

@@ -19,7 +19,7 @@ public class Deck : MonoBehaviour {
 		}
 		cards = new List<GameObject>();
 		for(int i = 0 ; i < count ; i++){
-			GameObject go = (GameObject) Instantiate( CardObject );
+			GameObject go = Instantiate( CardObject );
 			go.transform.parent = transform;
 			go.transform.localPosition = new Vector3(-i*0.01f, -i*0.01f, -0.01f*i);
 			if(bordel){

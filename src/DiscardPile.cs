@@ -80,7 +80,7 @@ public class DiscardPile : Deck
 			DestroyImmediate(childAnim);
 		}
 		originalCard.GetComponent<Card>().Unselect();
-		GameObject newObj = (GameObject)Instantiate(originalCard, originalCard.transform.position, originalCard.transform.rotation);
+		GameObject newObj = Instantiate(originalCard, originalCard.transform.position, originalCard.transform.rotation);
 
 		DestroyImmediate(originalCard);
 		newObj.GetComponent<Card>().Disable();

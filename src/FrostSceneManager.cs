@@ -35,7 +35,7 @@ public class FrostSceneManager : MonoBehaviour {
 		{
 			DestroyImmediate (currentScene);
 		}
-		currentScene = (GameObject) Instantiate(SCENES[currentSceneId], Vector3.zero, Quaternion.identity);
+		currentScene = Instantiate(SCENES[currentSceneId], Vector3.zero, Quaternion.identity);
 
 		// Scenes cycle only when more than one exists; a single scene just fades in once and
 		// stays.

@@ -403,7 +403,7 @@ public class Hand : MonoBehaviour
 
     public void AddCardFromInfo(CardInfo info, Vector3 iPos, float delay = 0, bool appear = false)
     {
-        var go = Instantiate(PreloadBank.GetObject("Card")) as GameObject;
+        var go = Instantiate(PreloadBank.GetObject("Card"));
         go.transform.parent = transform;
         go.transform.localScale = Vector3.one;
         go.transform.position = iPos;

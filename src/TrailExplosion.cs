@@ -23,7 +23,7 @@ public class TrailExplosion : MonoBehaviour {
         // Count extra copies, so the lists hold Count+1 entries, index-aligned.
         for (int c = 0; c < Count; c++)
         {
-            var go =Instantiate(trailGO, trailGO.transform.position, Quaternion.identity) as GameObject;
+            var go =Instantiate(trailGO, trailGO.transform.position, Quaternion.identity);
             go.transform.parent = transform;
             objects.Add(go.transform);
             // Each axis is uniform in -Speed/2..Speed/2; Speed 2 gives -1..1 per frame.
