@@ -169,8 +169,8 @@ public class DiscardPile : Deck
 	public bool IsThereAnIdea()
 	{
 		// Any non-resource card counts as an idea; an empty pile returns false.
-		foreach(GameObject gameObject in DISCARDED) {
-			if (!gameObject.GetComponent<Card>().Info.IsResource)
+		foreach(GameObject obj in DISCARDED) {
+			if (!obj.GetComponent<Card>().Info.IsResource)
 				return true;
 		}
 		return false;
@@ -280,9 +280,9 @@ public class DiscardPile : Deck
 
 	}
 
-	IEnumerator ToReinit(float cards)
+	IEnumerator ToReinit(float delay)
 	{
-		yield return new WaitForSeconds(cards);
+		yield return new WaitForSeconds(delay);
 		copy = new List<GameObject>();
 
 		Stock.Activate(true);

@@ -288,9 +288,9 @@ public class Hand : MonoBehaviour
 
         int meatCount = GetResourceCount("M") + playerDeck.GetResourceCount("M") +discardPile.GetResourceCount("M");
         int pelfCount = GetResourceCount("P") + playerDeck.GetResourceCount("P") + discardPile.GetResourceCount("P");
-        var neededString = FindObjectOfType<PlaceCard>().Info;
+        var placeInfo = FindObjectOfType<PlaceCard>().Info;
 
-        if (meatCount < neededString.Needed[0] || pelfCount < neededString.Needed[1] || neededString.Needed[2] > 0)
+        if (meatCount < placeInfo.Needed[0] || pelfCount < placeInfo.Needed[1] || placeInfo.Needed[2] > 0)
         {
             var bg = ClicToPlay.Instance().gameObject.AddComponent<BaseMode>();
             bg.Init("PopupStuck");
@@ -339,16 +339,16 @@ public class Hand : MonoBehaviour
 
     void CheckTerrorCards()
     {
-        int terrorcCunt = 0;
+        int terrorCount = 0;
         foreach (var tcard in CARDS)
         {
             if (tcard.GetComponent<Card>().Info.Name == "T")
-                terrorcCunt++;
+                terrorCount++;
         }
 
         // Three or more "T" cards in hand end the game; the flag is whether the place deck holds
         // fewer than 15 cards.
-        if (terrorcCunt >= 3)
+        if (terrorCount >= 3)
         {
             GameoverState.SET_REASON(GameoverState.GAME_OVER_REASON.TERROR, (PlaceDeck.Instance().CARDS.Count < 15));
             Utils.PlayAppelFxOnPosition(transform.position, false);

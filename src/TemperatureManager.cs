@@ -46,9 +46,9 @@ public class TemperatureManager : MonoBehaviour
     {
         // The gauge redraws only if clamping left a change: +3 at 3 gives 4 and redraws, but +1 at
         // 4 does nothing.
-        int null_val = TEMPERATURE;
+        int previousTemperature = TEMPERATURE;
         TEMPERATURE = Mathf.Clamp(TEMPERATURE + val,-4,4);
-        if (null_val != TEMPERATURE)
+        if (previousTemperature != TEMPERATURE)
             updateText();
     }
 

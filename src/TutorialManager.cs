@@ -183,15 +183,15 @@ public class TutorialManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Game code may report any action. The step only advances when tudoId equals the current
+    /// Game code may report any action. The step only advances when tutoId equals the current
     /// validation string.
     /// </summary>
-    public static void TUTORIAL_DONE(string tudoId)
+    public static void TUTORIAL_DONE(string tutoId)
     {
         if (TutorialManager.Instance() == null)
             return;
 
-        if (TutorialManager.Instance().currentTutoValidation != tudoId)
+        if (TutorialManager.Instance().currentTutoValidation != tutoId)
             return;
 
         Instance().TutorialDone(Instance().currentTuto);
