@@ -59,7 +59,7 @@ public class ActionDeck : Deck {
 
 	void TutorialDeck(){
 		//Assegai
-		CardInfo info = new CardInfo(Localization.GetLockText("Assegai"), "spear", false, "M", new List<bool> { true }, new List<string> { "E" }, new List<int> { 1 },
+		CardInfo info = new CardInfo(Localization.GetLocText("Assegai"), "spear", false, "M", new List<bool> { true }, new List<string> { "E" }, new List<int> { 1 },
 		                             string.Empty, true, null, null, string.Empty);
 		CARDS.Add(info);
 
@@ -82,7 +82,7 @@ public class ActionDeck : Deck {
 		CARDS.Add(info);
 
 		//Sling
-		info = new CardInfo(Localization.GetLockText("Sling"), "sling", false, "S", new List<bool> { false }, null, null,
+		info = new CardInfo(Localization.GetLocText("Sling"), "sling", false, "S", new List<bool> { false }, null, null,
 		                             "M", false, new List<string> { "E" }, new List<int> { 1 },
 		                             string.Empty);
 		CARDS.Add(info);

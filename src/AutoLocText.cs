@@ -14,7 +14,7 @@ public class AutoLocText : MonoBehaviour {
 
 	public void ChangeLocId (string id) {
 		locId = id;
-		GetComponent<TextMesh>().text = Localization.GetLockText(locId);
+		GetComponent<TextMesh>().text = Localization.GetLocText(locId);
 		// Long texts are wrapped again when a LocText with a width source is present.
 		if (GetComponent<LocText>() != null)
 			GetComponent<LocText>().UpdateText();

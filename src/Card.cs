@@ -32,7 +32,7 @@ public class Card : BaseCard
 	{
 		Info = info;
 		// Resources are named by their letter, which the localization turns into a word.
-		transform.Find("Name").GetComponent<TextMesh>().text = info.IsResource ? Localization.GetLockText(info.Name) : info.Name;
+		transform.Find("Name").GetComponent<TextMesh>().text = info.IsResource ? Localization.GetLocText(info.Name) : info.Name;
 		transform.Find("Image").GetComponent<SpriteRenderer>().sprite = IconBank.GetIcon(info.ID);
 		ShowEffects("effect", info.Effect, info.EffectValue, EFFECT_SLOTS);
 		ShowIcon(transform.Find("actCostImage"),

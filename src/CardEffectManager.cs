@@ -229,7 +229,7 @@ public class CardEffectManager : MonoBehaviour
     public static void ZeroLoot()
     {
         GameObject go = (GameObject)Instantiate(Resources.Load("FX/ZeroLoot"), new Vector3(0, 0, -3), Quaternion.identity);
-        Utils.ChangeText(go, Localization.GetLockText("nothing"));
+        Utils.ChangeText(go, Localization.GetLocText("nothing"));
         SoundManager.SPlaySound("Error");
     }
 }

@@ -61,7 +61,7 @@ public class CharacterSelection : MonoBehaviour {
 			if ((IsScenario && PlayerPrefs.GetInt("UNLOCK") >= c._unlock) || (!IsScenario && PlayerPrefs.GetInt(c._name) == 1) || (!IsScenario && c._name == "Guy"))
 			{
 				GameObject card = (GameObject) Instantiate(Resources.Load("MainMenu/CharacterCard"), new Vector3(0,-5,0), Quaternion.identity);
-				card.transform.Find("Card").Find("title").GetComponent<TextMesh>().text = Localization.GetLockText(c._name);
+				card.transform.Find("Card").Find("title").GetComponent<TextMesh>().text = Localization.GetLocText(c._name);
 				card.transform.Find("Card").Find("illu").GetComponent<SpriteRenderer>().sprite = FindObjectOfType<PortraitBank>().GetPortrait(c._name);
 				card.GetComponent<CharacterButton>().Id = c._name;
 				card.GetComponent<CharacterButton>().IsScenario = IsScenario;

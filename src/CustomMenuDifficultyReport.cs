@@ -20,11 +20,11 @@ public class CustomMenuDifficultyReport : MonoBehaviour {
 
 		switch (Mathf.FloorToInt (currentDiff))
 		{
-		case 0: txt.text = Localization.GetLockText("veryeasy"); break;
-		case 1: txt.text = Localization.GetLockText("easy"); break;
-		case 2: txt.text = Localization.GetLockText("medium"); break;
-		case 3: txt.text = Localization.GetLockText("hard"); break;
-		default: txt.text = Localization.GetLockText("impossible"); break;
+		case 0: txt.text = Localization.GetLocText("veryeasy"); break;
+		case 1: txt.text = Localization.GetLocText("easy"); break;
+		case 2: txt.text = Localization.GetLocText("medium"); break;
+		case 3: txt.text = Localization.GetLocText("hard"); break;
+		default: txt.text = Localization.GetLocText("impossible"); break;
 		}
 	}
 }

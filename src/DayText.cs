@@ -25,7 +25,7 @@ public class DayText : MonoBehaviour {
 			daysPast += add;
 		}
 		EndlessOverState.DAYS = daysPast;
-		GetComponent<TextMesh>().text = Localization.GetLockText("day") + " " + daysPast.ToString();
+		GetComponent<TextMesh>().text = Localization.GetLocText("day") + " " + daysPast.ToString();
 	}
 
 	/// <summary>

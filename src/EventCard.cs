@@ -35,7 +35,7 @@ public class EventCard : BaseCard
 			ShowIcon(transform.Find("Effect" + i), shown ? info.Effect[i] : string.Empty,
 			         shown ? Utils.StatToString(info.Effect[i], info.EffectValue[i]) : string.Empty);
 		}
-		transform.Find("Special").GetComponent<TextMesh>().text = Localization.GetLockText(info.Special);
+		transform.Find("Special").GetComponent<TextMesh>().text = Localization.GetLocText(info.Special);
 	}
 
 	/// <summary>

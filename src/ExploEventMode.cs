@@ -40,7 +40,7 @@ public class ExploEventMode : Mode {
 
 		if(PLACES.Count == 1)
 		{
-			_interface.transform.Find("subtitle").GetComponent<TextMesh>().text = Localization.GetLockText("exploClick");
+			_interface.transform.Find("subtitle").GetComponent<TextMesh>().text = Localization.GetLocText("exploClick");
 		}
 	}
 

@@ -43,7 +43,7 @@ public class ExplorationMode : Mode
 
 		if(PLACES.Count == 1)
 		{
-			_interface.transform.Find("subtitle").GetComponent<TextMesh>().text = Localization.GetLockText("exploClick");
+			_interface.transform.Find("subtitle").GetComponent<TextMesh>().text = Localization.GetLocText("exploClick");
 		}
 	}
 

@@ -117,7 +117,7 @@ public class GameoverState : MonoBehaviour {
       if(WIN)
       {
         GameObject.Find("illuDeath").SetActive(false);
-        GameObject.Find("Title").GetComponent<TextMesh>().text = Localization.GetLockText("gamewin");
+        GameObject.Find("Title").GetComponent<TextMesh>().text = Localization.GetLocText("gamewin");
         GameObject.Find("Title").GetComponent<AutoLocText>().locId = "gamewin";
       }
       else
@@ -226,7 +226,7 @@ public class GameoverState : MonoBehaviour {
       if(PlayerPrefs.GetInt("UNLOCK") >= GLOBALS.MAX_UNLOCK)
       {
         GameObject.Find("unlock").SetActive(true);
-        GameObject.Find("unlock").GetComponent<TextMesh>().text = Localization.GetLockText("unlockedall");
+        GameObject.Find("unlock").GetComponent<TextMesh>().text = Localization.GetLocText("unlockedall");
       }
       else
       {

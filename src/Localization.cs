@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Localization : MonoBehaviour
 {
-    public static string GetLockText(string id)
+    public static string GetLocText(string id)
     {
         // Empty ids give an empty string without a table lookup.
         if (id == string.Empty)

@@ -222,7 +222,7 @@ public class PlaceDeck : Deck
 
 		if (GLOBALS.SCENARIO == "Meditator")
 		{
-			GameObject.Find("PLACES_LEFT").GetComponent<TextMesh>().text = Localization.GetLockText("travels") + " " + EndlessOverState.PLACES;
+			GameObject.Find("PLACES_LEFT").GetComponent<TextMesh>().text = Localization.GetLocText("travels") + " " + EndlessOverState.PLACES;
 			// Reaching 50 travels wins the Meditator scenario; the check runs each time the text
 			// refreshes.
 			if (EndlessOverState.PLACES >= 50)
@@ -232,7 +232,7 @@ public class PlaceDeck : Deck
 		}
 		else if (GLOBALS.SCENARIO == "Priest")
 		{
-			GameObject.Find("PLACES_LEFT").GetComponent<TextMesh>().text = Localization.GetLockText("regions") + " " + ScenarioManager.PRIEST_PLACES;
+			GameObject.Find("PLACES_LEFT").GetComponent<TextMesh>().text = Localization.GetLocText("regions") + " " + ScenarioManager.PRIEST_PLACES;
 		}
 		else if (GLOBALS.ENDLESS)
 		{
@@ -241,7 +241,7 @@ public class PlaceDeck : Deck
 		else
 		{
 			// The count shown is one more than the cards left in the deck.
-			GameObject.Find("PLACES_LEFT").GetComponent<TextMesh>().text = Localization.GetLockText("distanceleft") + " " + (CARDS.Count + 1);
+			GameObject.Find("PLACES_LEFT").GetComponent<TextMesh>().text = Localization.GetLocText("distanceleft") + " " + (CARDS.Count + 1);
 		}
 	}
 

@@ -93,7 +93,7 @@ public class PlayerDeck : Deck {
 		var effects = new List<string> {"E"};
 		var values = new List<int> {2};
 		var flags = new List<bool> {false};
-		CARDS.Add(new CardInfo(Localization.GetLockText("steel"), "steel", false, "", flags, effects, values));
+		CARDS.Add(new CardInfo(Localization.GetLocText("steel"), "steel", false, "", flags, effects, values));
 		
 		CARDS.Shuffle();
 		
@@ -135,10 +135,10 @@ public class PlayerDeck : Deck {
 		CARDS.Add(resDeck.fetchResource("P"));
 		List<string> resL = new List<string> {"father"};
 		List<int> valL = new List<int> {1};
-		CARDS.Add(new CardInfo(Localization.GetLockText("Talisman"), "talisman", false, "", new List<bool>{false}, resL, valL));
+		CARDS.Add(new CardInfo(Localization.GetLocText("Talisman"), "talisman", false, "", new List<bool>{false}, resL, valL));
 		// valL is reassigned inside the call; the talisman card above keeps its own list holding
 		// 1.
-		var courageCard = new CardInfo(Localization.GetLockText("Courage"), "courage", false, "", new List<bool>{false}, null, valL = new List<int> {0}, "P", false, new List<string>{"S"}, valL = new List<int> {1});
+		var courageCard = new CardInfo(Localization.GetLocText("Courage"), "courage", false, "", new List<bool>{false}, null, valL = new List<int> {0}, "P", false, new List<string>{"S"}, valL = new List<int> {1});
 		courageCard.SetOnlyInitCost("P");
 		CARDS.Add(courageCard);
 		CARDS.Shuffle();

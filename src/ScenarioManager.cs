@@ -129,7 +129,7 @@ public class ScenarioManager : MonoBehaviour
         objo.transform.Find("title").GetComponent<AutoLocText>().ChangeLocId("obj" + GLOBALS.SCENARIO);
         objo.AddComponent<Zoomable>();
         ObjectiveCard objcard = objo.AddComponent<ObjectiveCard>();
-        objcard.Init(new ObjectiveInfo(Localization.GetLockText("obj" + GLOBALS.SCENARIO), Localization.GetLockText("obj" + GLOBALS.SCENARIO + "Long"), "SCN", -1, false));
+        objcard.Init(new ObjectiveInfo(Localization.GetLocText("obj" + GLOBALS.SCENARIO), Localization.GetLocText("obj" + GLOBALS.SCENARIO + "Long"), "SCN", -1, false));
     }
 
     void Update()
@@ -155,20 +155,20 @@ public class ScenarioManager : MonoBehaviour
             case "Skeptic":
                 // The integer Random.Range excludes its maximum, so the card lands at index 15 to
                 // 22. The deck needs at least 22 cards here.
-                PlaceDeck.Instance().CARDS.Insert(UnityEngine.Random.Range(15, 23), new PlaceCardInfo(Localization.GetLockText("thewall"), "thewall", new int[] { 6, 2, 3 }, true, "wall", 0));
+                PlaceDeck.Instance().CARDS.Insert(UnityEngine.Random.Range(15, 23), new PlaceCardInfo(Localization.GetLocText("thewall"), "thewall", new int[] { 6, 2, 3 }, true, "wall", 0));
                 break;
             case "Tracker":
                 GLOBALS.ENDLESS = true;
                 TRACKER_KILLED_NMI = false;
                 TRACKER_FOUND_PLACE = false;
-                PlaceDeck.Instance().CARDS.Insert(UnityEngine.Random.Range(15, 20), new PlaceCardInfo(Localization.GetLockText("FrozenSea"), "frozensea", new int[] {9,9,9} , true, string.Empty, 0));
+                PlaceDeck.Instance().CARDS.Insert(UnityEngine.Random.Range(15, 20), new PlaceCardInfo(Localization.GetLocText("FrozenSea"), "frozensea", new int[] {9,9,9} , true, string.Empty, 0));
                 // The card lands in one of the last two positions: with 30 cards, at index 28 or
                 // 29. An empty deck gives index 0.
-                EventDeck.Instance().CARDS.Insert(UnityEngine.Random.Range(Mathf.Max(0,EventDeck.Instance().CARDS.Count-2), EventDeck.Instance().CARDS.Count), new EventCardInfo(Localization.GetLockText("TheShadow"), "theshadow", new List<string>() { "EEE", "CC" }, new List<bool>() { false, false }, new List<string>() { "D", "WIN" }, new List<int>() { 1, 1 }, "contest", "turn",string.Empty));
+                EventDeck.Instance().CARDS.Insert(UnityEngine.Random.Range(Mathf.Max(0,EventDeck.Instance().CARDS.Count-2), EventDeck.Instance().CARDS.Count), new EventCardInfo(Localization.GetLocText("TheShadow"), "theshadow", new List<string>() { "EEE", "CC" }, new List<bool>() { false, false }, new List<string>() { "D", "WIN" }, new List<int>() { 1, 1 }, "contest", "turn",string.Empty));
                 break;
             case "Hunter":
                 GLOBALS.ENDLESS = true;
-                EventDeck.Instance().CARDS.Insert(UnityEngine.Random.Range(Mathf.Max(0,EventDeck.Instance().CARDS.Count-2), EventDeck.Instance().CARDS.Count), new EventCardInfo(Localization.GetLockText("BearGod"), "beargod", new List<string>() { "EEEEEE" }, new List<bool>() { false }, new List<string>() { "D", "WIN" }, new List<int>() { 1, 1 }, "contest",string.Empty,string.Empty));
+                EventDeck.Instance().CARDS.Insert(UnityEngine.Random.Range(Mathf.Max(0,EventDeck.Instance().CARDS.Count-2), EventDeck.Instance().CARDS.Count), new EventCardInfo(Localization.GetLocText("BearGod"), "beargod", new List<string>() { "EEEEEE" }, new List<bool>() { false }, new List<string>() { "D", "WIN" }, new List<int>() { 1, 1 }, "contest",string.Empty,string.Empty));
                 Health.Instance().ChangeMaxHP(5);
                 break;
             case "Meditator":

@@ -140,8 +140,8 @@ public class ZoomOnCardMode : Mode
 	void AddExpla ( string id , Vector3 pos , Transform target = null)
 	{
 		GameObject go = (GameObject)Instantiate ( Resources.Load ("Interfaces/ExplaText") , pos , Quaternion.identity );
-		go.transform.Find ("title").GetComponent<TextMesh>().text = Localization.GetLockText ( id );
-		go.transform.Find ("desc").GetComponent<TextMesh>().text = Localization.GetLockText( id + "Expla");
+		go.transform.Find ("title").GetComponent<TextMesh>().text = Localization.GetLocText ( id );
+		go.transform.Find ("desc").GetComponent<TextMesh>().text = Localization.GetLocText( id + "Expla");
 		go.transform.Find ("desc").GetComponent<LocText>().ForceWrapper();
 		go.transform.parent = _interface.transform;
 

@@ -28,7 +28,7 @@ public class BoardTests
 		Assert.Equal(0f, Vector3.Distance(new Vector3(0, 0, -3), card.transform.position), 2);
 		Assert.Equal(2f, card.transform.localScale.x, 2);
 		PointingLine[] lines = Object.FindObjectsOfType<PointingLine>();
-		Assert.Equal(new[] { "actcost", "acteffect", "Pioche", "S" }.Select(Localization.GetLockText),
+		Assert.Equal(new[] { "actcost", "acteffect", "Pioche", "S" }.Select(Localization.GetLocText),
 		             lines.Select(l => l.transform.parent.Find("title").GetComponent<TextMesh>().text));
 		// Each explanation points at the part it explains, the cost at the activation cost.
 		LineRenderer toCost = lines[0].GetComponent<LineRenderer>();
@@ -135,7 +135,7 @@ public class BoardTests
 			Player.Key("Space"); // an idea more each turn: 2 + 4
 		Assert.Equal(6, ActionOffer.Instance().ACTIONS.Count);
 		Assert.NotNull(ClicToPlay.Instance().GetComponent<RemoveActionsMode>());
-		Assert.Equal(Localization.GetLockText("removeideas"), Player.TextOf(GameObject.Find("RemoveActionMode(Clone)").transform.Find("title").gameObject));
+		Assert.Equal(Localization.GetLocText("removeideas"), Player.TextOf(GameObject.Find("RemoveActionMode(Clone)").transform.Find("title").gameObject));
 		Player.Key("Space"); // the turn waits for the choice
 		Assert.Equal(5, EndlessOverState.DAYS);
 		CardInfo removed = ActionOffer.Instance().ACTIONS[2].GetComponent<Card>().Info;
