@@ -72,9 +72,8 @@ public class EventDeck : Deck
 
 				for (int i = 0; i < multiply; i++)
 				{
-					EventCardInfo info = new EventCardInfo(GetLocName(row), row._illuID,
-						row._cost, row._costremoval, row._effect, row._effectvalue, row._type, row._special, row._subtype);
-					CARDS.Add(info);
+					CARDS.Add(new EventCardInfo(GetLocName(row), row._illuID,
+						row._cost, row._costremoval, row._effect, row._effectvalue, row._type, row._special, row._subtype));
 				}
 			}
 		}

@@ -60,8 +60,7 @@ public class ExploEventMode : Mode {
 			return;
 
 
-		GameObject go = hit1.collider.gameObject;
-    	EventCard place = go.GetComponent<EventCard>();
+    	EventCard place = hit1.collider.gameObject.GetComponent<EventCard>();
     
     	if(place == null)
       		return;

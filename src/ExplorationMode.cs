@@ -63,8 +63,7 @@ public class ExplorationMode : Mode
 			return;
 
 
-		GameObject go = hit1.collider.gameObject;
-    PlaceCard place = go.GetComponent<PlaceCard>();
+    PlaceCard place = hit1.collider.gameObject.GetComponent<PlaceCard>();
     
     if(place == null)
       return;

@@ -256,8 +256,7 @@ public class GameoverState : MonoBehaviour {
       if(!clickedOnce && !noUnlock)
       {
         clickedOnce = true;
-        iTween[] tweens = FindObjectsOfType<iTween>();
-        foreach(iTween tween in tweens)
+        foreach(iTween tween in FindObjectsOfType<iTween>())
         {
           GameObject go = tween.gameObject;
           DestroyImmediate(tween);

@@ -80,10 +80,7 @@ public class MANAGER : MonoBehaviour {
 		dragging = true;
 		
 		// save the object we're dragging
-		GameObject draggedObject = ray.collider.gameObject;
-		// The local variable shadows the field, so the field must be assigned through this. here
-		// or it stays null.
-		this.draggedObject = draggedObject.gameObject;
+		draggedObject = ray.collider.gameObject;
 
 		//save card initial position to easily reput it back
 		initLocalPos = ray.collider.transform.localPosition;

@@ -39,8 +39,7 @@ public class ResourceDeck : Deck {
 			if(GLOBALS.SCENARIO == "Tracker" && (res._name == "S" || res._name == "D"))
 				continue;
 			for(int i = 0; i < res._count; i++){
-				CardInfo ci =  new CardInfo(res._name, res._name == "S" ? res._name + numbers[i] : res._name);
-				CARDS.Add(ci);
+				CARDS.Add(new CardInfo(res._name, res._name == "S" ? res._name + numbers[i] : res._name));
 			}
 		}
 		List<CardInfo> temp = new List<CardInfo>();

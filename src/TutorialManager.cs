@@ -235,8 +235,7 @@ public class TutorialManager : MonoBehaviour
                 Destroy(ClicToPlay.Instance().GetComponent<BlockAllExceptRest>());
             }
 
-            HideUntilTuto[] hut = FindObjectsOfType<HideUntilTuto>();
-            foreach (HideUntilTuto h in hut)
+            foreach (HideUntilTuto h in FindObjectsOfType<HideUntilTuto>())
             {
                 h.CheckTuto(currentTutoValidation);
             }
