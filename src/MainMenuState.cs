@@ -23,7 +23,7 @@ public class MainMenuState : MonoBehaviour {
 
     if(GLOBALS.CHEAT_ON)
     {
-      PlayerPrefs.SetInt("UNLOCK", 50);
+      PlayerPrefs.SetInt("UNLOCK", GLOBALS.MAX_UNLOCK);
       PlayerPrefs.SetInt("Recruiter", 1);
       PlayerPrefs.SetInt("Tracker", 1);
       PlayerPrefs.SetInt("Leader", 1);

@@ -51,7 +51,7 @@ public class Utils : MonoBehaviour {
         // capped at 50. A missing pref reads as 0.
         if (scenario)
         {
-            int low = 50;
+            int low = GLOBALS.MAX_UNLOCK;
 
             foreach (Google2u.CHARACTERSRow r in Google2u.CHARACTERS.Instance.Rows)
             {

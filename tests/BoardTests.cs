@@ -140,7 +140,7 @@ public class BoardTests
 		Assert.Equal(5, EndlessOverState.DAYS);
 		CardInfo removed = ActionOffer.Instance().ACTIONS[2].GetComponent<Card>().Info;
 		Click(ActionOffer.Instance().ACTIONS[2]);
-		Assert.Equal(5, ActionOffer.Instance().ACTIONS.Count);
+		Assert.Equal(ActionOffer.MAX_ACTION, ActionOffer.Instance().ACTIONS.Count);
 		Assert.Same(removed, ActionDiscard.Instance().DISCARDED.Single());
 		Assert.Null(ClicToPlay.Instance().GetComponent<RemoveActionsMode>());
 		Assert.Null(GameObject.Find("RemoveActionMode(Clone)"));
