@@ -10,14 +10,14 @@ using Xunit;
 using Object = UnityEngine.Object;
 using static TestGame;
 
-/// <summary>Jobs 26 to 32 and 37: zoom, discard pile, counters, the offer's limit, save and continue,
+/// <summary>Zoom, discard pile, counters, the offer's limit, save and continue,
 /// the tutorial, the cheats and the screen effects; then the rules they rest on.</summary>
 public class BoardTests
 {
-	// ---- the jobs ----
+	// ---- what the player does ----
 
 	[Fact]
-	public void Job26_RightClickZoomsACardWithItsExplanations()
+	public void RightClickZoomsACardWithItsExplanations()
 	{
 		StartGame();
 		Deal(Idea("Organizer", "S", 1, "F", "Pioche", 1), R("M"));
@@ -49,7 +49,7 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void Job26_ATouchOnAGoalZoomsItOnMobile()
+	public void ATouchOnAGoalZoomsItOnMobile()
 	{
 		Boot("Splash");
 		GLOBALS.SCENARIO = string.Empty;
@@ -65,7 +65,7 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void Job27_TheDiscardPileShowsBelowTheBoard()
+	public void TheDiscardPileShowsBelowTheBoard()
 	{
 		StartDesktop();
 		Deal(R("M"), R("P"), R("S"), R("F"), R("S"), R("M"), R("P"), R("S"), R("F"), R("S"));
@@ -97,7 +97,7 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void Job28_StockCountsTheResourcesOwnedAndPetCountThePets()
+	public void StockCountsTheResourcesOwnedAndPetCountThePets()
 	{
 		StartGame();
 		Deal(R("P"), R("M"), R("M"), R("S"), R("F"), R("S"));
@@ -127,7 +127,7 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void Job29_OverFiveIdeasThePlayerRemovesOne()
+	public void OverFiveIdeasThePlayerRemovesOne()
 	{
 		StartGame(() => EventDeck.Instance().CARDS.Insert(0, Event(EVENTS.rowIds.stone)));
 		Deal(R("M"), R("P"), R("S"), R("S"), R("M"));
@@ -148,7 +148,7 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void Job30_AGameSavedOnQuitComesBackWithContinue()
+	public void AGameSavedOnQuitComesBackWithContinue()
 	{
 		string prefs = Path.Combine(Path.GetTempPath(), "board-save-" + Guid.NewGuid() + ".txt");
 		CardInfo steel = new CardInfo("Steel", "steel", false, "MP", new List<bool> { true, false }, new List<string> { "E" }, new List<int> { 2 },
@@ -181,7 +181,7 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void Job31_TheTutorialGoesStepByStepToTheEnd()
+	public void TheTutorialGoesStepByStepToTheEnd()
 	{
 		StartTutorial();
 		TutorialManager tuto = TutorialManager.Instance();
@@ -238,7 +238,7 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void Job31_OnDesktopTheBoardCoverComesBackAtTheNextOKStep()
+	public void OnDesktopTheBoardCoverComesBackAtTheNextOKStep()
 	{
 		StartTutorial(true);
 		SpriteRenderer cover = GameObject.Find("CacheTutorial").GetComponent<SpriteRenderer>();
@@ -251,7 +251,7 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void Job32_CheatWinOnCAndSaveResetOnR()
+	public void CheatWinOnCAndSaveResetOnR()
 	{
 		TestGame.Boot("MainMenu", cheat: true);
 		PlayerPrefs.SetInt("IS_GAME_SAVED", 1);
@@ -278,7 +278,7 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void Job37_ScreenEffectsRunThroughTravelFrostAndDamage()
+	public void ScreenEffectsRunThroughTravelFrostAndDamage()
 	{
 		StartDesktop(() => { EventDeck.Instance().CARDS.Insert(0, Event(EVENTS.rowIds.stone)); EventDeck.Instance().CARDS.Insert(1, Event(EVENTS.rowIds.stone)); });
 		Deal(R("M"), R("P"), R("S"), R("S"), R("M"));
@@ -320,7 +320,7 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void Job37_TheEffectsOfLossHealActivationAndHitRunTheirScripts()
+	public void TheEffectsOfLossHealActivationAndHitRunTheirScripts()
 	{
 		StartGame(() => EventDeck.Instance().CARDS.Insert(0, Event(EVENTS.rowIds.wolf)));
 		Deal(Idea("Bandage", "S", 1, "F", "PV", 1), Idea("Spear", "E", 1), R("M"), R("F"));

@@ -8,13 +8,13 @@ using Xunit;
 using Object = UnityEngine.Object;
 using static TestGame;
 
-/// <summary>Jobs 9 to 19: a game, played through the host's game scene with the player's input.</summary>
+/// <summary>A game, played through the host's game scene with the player's input.</summary>
 public class GameTests
 {
-	// ---- the jobs ----
+	// ---- what the player does ----
 
 	[Fact]
-	public void Job09_StartShowsPopupOrDeckCheckThenDealsTheHandByTemperature()
+	public void StartShowsPopupOrDeckCheckThenDealsTheHandByTemperature()
 	{
 		StartGame();
 		Assert.Null(GameObject.Find("Popup(Clone)"));
@@ -38,7 +38,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job10_ResourcesPlayedOnTheRegionCompleteItAndEnableTravel()
+	public void ResourcesPlayedOnTheRegionCompleteItAndEnableTravel()
 	{
 		StartGame();
 		Deal(R("M"), R("P"), R("S"));
@@ -57,7 +57,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job11_TradeWithTheEventThenFightOne()
+	public void TradeWithTheEventThenFightOne()
 	{
 		StartGame(() => EventDeck.Instance().CARDS.Insert(0, Event(EVENTS.rowIds.stone)));
 		Deal(R("M"), R("F"), Idea("Spear", "E", 1));
@@ -76,7 +76,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job12_BuyAnIdeaFromTheOfferCardByCard()
+	public void BuyAnIdeaFromTheOfferCardByCard()
 	{
 		CardInfo steel = new CardInfo("Steel", "steel", false, "MP", new List<bool> { true, false }, new List<string> { "E" }, new List<int> { 2 });
 		StartGame(() => ActionDeck.Instance().CARDS.Insert(0, steel));
@@ -95,7 +95,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job12_ACardLockedOnTheRegionNeitherPaysNorDrags()
+	public void ACardLockedOnTheRegionNeitherPaysNorDrags()
 	{
 		CardInfo steel = new CardInfo("Steel", "steel", false, "S", new List<bool> { false }, new List<string> { "E" }, new List<int> { 2 });
 		StartGame(() => ActionDeck.Instance().CARDS.Insert(0, steel));
@@ -115,7 +115,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job13_ActivateCardsPayingTheirCostAndPickingAnEffect()
+	public void ActivateCardsPayingTheirCostAndPickingAnEffect()
 	{
 		CardInfo trance = new CardInfo("Trance", "dream", false, string.Empty, null, new List<string>(), new List<int>(), "P", true,
 		                               new List<string> { "R", "Explo", "Pioche" }, new List<int> { 3, 2, 3 });
@@ -136,7 +136,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job13_AnActivationPaidWithACardClosesItsModeAndTheGameGoesOn()
+	public void AnActivationPaidWithACardClosesItsModeAndTheGameGoesOn()
 	{
 		StartGame();
 		Deal(Idea("Fire", "Pioche", 1, "M", "Pioche", 3), R("M"), R("S"), R("P"), R("P"), R("P"), R("S"), R("S"));
@@ -154,7 +154,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job13_AnAttackPaysAnActivationWhoseEffectIsThenPicked()
+	public void AnAttackPaysAnActivationWhoseEffectIsThenPicked()
 	{
 		CardInfo trap = new CardInfo("Trap", "trap", false, string.Empty, null, new List<string>(), new List<int>(), "E", false,
 		                             new List<string> { "R", "Pioche" }, new List<int> { 1, 1 });
@@ -169,7 +169,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job14_EffectsExploreRememberRerollShortcut()
+	public void EffectsExploreRememberRerollShortcut()
 	{
 		StartGame();
 		Deal(Idea("Torch", "Explo", 2), Idea("Scribe", "Retenir", 1), Idea("Tactics", "reroll", 1), Idea("Shortcut", "shortcut", 1), Idea("Lamp", "Explo", 1));
@@ -202,7 +202,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job15_ASurvivorOnTheResourceDeckScavengesOrDies()
+	public void ASurvivorOnTheResourceDeckScavengesOrDies()
 	{
 		StartGame(() => { ResourceDeck.Instance().CARDS.Insert(0, R("D")); ResourceDeck.Instance().CARDS.Insert(0, R("M")); });
 		Deal(R("S"), R("S"));
@@ -218,7 +218,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job16_DragACardOntoTheRegionOrTheResourceDeck()
+	public void DragACardOntoTheRegionOrTheResourceDeck()
 	{
 		StartGame(() => ResourceDeck.Instance().CARDS.Insert(0, R("P")));
 		Deal(R("M"), R("S"));
@@ -235,7 +235,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job17_EndTurnBySpaceOrButton()
+	public void EndTurnBySpaceOrButton()
 	{
 		StartGame();
 		Deal(R("M"), R("P"), R("S"), R("S"), R("M"), R("P"), R("P"), R("S"), R("S"), R("M"));
@@ -254,7 +254,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job18_RestRemovesTheFatigueAndStartsANewTurn()
+	public void RestRemovesTheFatigueAndStartsANewTurn()
 	{
 		StartGame();
 		Deal(R("F"), R("M"), R("F"), R("S"), R("P"));
@@ -268,7 +268,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job19_TravelDrawsANewRegionEventOfferAndHand()
+	public void TravelDrawsANewRegionEventOfferAndHand()
 	{
 		StartGame(() => EventDeck.Instance().CARDS.Insert(0, Event(EVENTS.rowIds.depression)));
 		Deal(R("M"), R("P"), R("S"), R("S"), R("M"), R("P"), R("M"));
@@ -294,7 +294,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job19_AJokerSkipsTheLastContestEventOfThePile()
+	public void AJokerSkipsTheLastContestEventOfThePile()
 	{
 		StartGame(() => EventDeck.Instance().CARDS.Insert(0, Event(EVENTS.rowIds.survivors)));
 		Deal(R("M"), R("P"), R("S"), R("S"), R("M"));

@@ -127,7 +127,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job05_ClassicPagesOfferEachUnlockedCharacterOnceThenWrap()
+	public void ClassicPagesOfferEachUnlockedCharacterOnceThenWrap()
 	{
 		TestGame.Boot("MainMenu");
 		foreach (string name in new[] { "Priest", "Frigo", "Skeptic", "Recruiter", "WindTracer", "Author" }) PlayerPrefs.SetInt(name, 1);
@@ -277,7 +277,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job36_AnEndlessRunOfFortyRegionsGrantsEndless40()
+	public void AnEndlessRunOfFortyRegionsGrantsEndless40()
 	{
 		Steamworks.SteamAPI.Folder = Path.Combine(Path.GetTempPath(), "menutests_endless40");
 		if (Directory.Exists(Steamworks.SteamAPI.Folder)) Directory.Delete(Steamworks.SteamAPI.Folder, true);

@@ -8,8 +8,8 @@ using Xunit;
 using Object = UnityEngine.Object;
 using static TestGame;
 
-/// <summary>The rules of the card data, the board, the effects, the powers and the buttons (issues 3 to 5),
-/// each on a path the job tests do not take.</summary>
+/// <summary>The rules of the card data, the board, the effects, the powers and the buttons,
+/// each on a path the other tests do not take.</summary>
 public class RulesTests
 {
 	static UseResourceMode Target() { return ClicToPlay.Instance().GetComponent<UseResourceMode>(); }
@@ -20,7 +20,7 @@ public class RulesTests
 		for (int i = names.Length - 1; i >= 0; i--) ResourceDeck.Instance().CARDS.Insert(0, R(names[i]));
 	}
 
-	// ---- issue 3: card data ----
+	// ---- card data ----
 
 	[Fact]
 	public void ACostIsPaidLetterByLetterWithItsRemovalAndReinit()
@@ -42,7 +42,7 @@ public class RulesTests
 		Assert.Equal(new[] { false, true, true }, tools.initBCRemoval);
 	}
 
-	// ---- issue 3: the region and the event; issue 5: travel ----
+	// ---- the region and the event; travel ----
 
 	[Fact]
 	public void TheRegionTakesOnlyWhatItNeedsAndTravelWaitsForIt()
@@ -126,7 +126,7 @@ public class RulesTests
 		Assert.Empty(EngineHost.Errors);
 	}
 
-	// ---- issue 4: effects ----
+	// ---- effects ----
 
 	[Fact]
 	public void DrawingResourcesLosesADeathAmongThem()
@@ -216,7 +216,7 @@ public class RulesTests
 		Assert.Empty(EngineHost.Errors);
 	}
 
-	// ---- issue 4: character powers ----
+	// ---- character powers ----
 
 	[Fact]
 	public void PowersCostingHealthOrFatigueArePaidByAClickWhileAffordable()
@@ -272,7 +272,7 @@ public class RulesTests
 		Assert.Empty(EngineHost.Errors);
 	}
 
-	// ---- issue 5: buttons and menu parts ----
+	// ---- buttons and menu parts ----
 
 	[Fact]
 	public void RestLeavesOnceACardIsPlayedAndComesBackWithTheTurn()

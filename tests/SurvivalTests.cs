@@ -9,7 +9,7 @@ using Xunit;
 using Object = UnityEngine.Object;
 using static TestGame;
 
-/// <summary>Jobs 20 to 25: what ends a game (frost, health, terror, objectives, each scenario's goal) and the
+/// <summary>What ends a game (frost, health, terror, objectives, each scenario's goal) and the
 /// character powers, played through the host's game scene with the player's input.</summary>
 public class SurvivalTests
 {
@@ -67,10 +67,10 @@ public class SurvivalTests
 
 	static string Shown(string name) { return Player.TextOf(GameObject.Find(name)); }
 
-	// ---- the jobs ----
+	// ---- what the player does ----
 
 	[Fact]
-	public void Job20_WeatherSetsTheHandSizeAndTheFrostEndsTheGame()
+	public void WeatherSetsTheHandSizeAndTheFrostEndsTheGame()
 	{
 		StartGame(() => EventDeck.Instance().CARDS.Insert(0, Event(EVENTS.rowIds.blizzard)));
 		Deal(R("M"), R("P"), R("S"), R("S"), R("M"));
@@ -90,7 +90,7 @@ public class SurvivalTests
 	}
 
 	[Fact]
-	public void Job21_DamageTakesASurvivorAPetOrHealthAndDeathEndsTheGame()
+	public void DamageTakesASurvivorAPetOrHealthAndDeathEndsTheGame()
 	{
 		StartGame(() => EventDeck.Instance().CARDS.Insert(0, Event(EVENTS.rowIds.wolfpack)));
 		Deal(R("M"), R("M"), R("M"), R("M"), R("M"), R("S"), R("S"), R("P"), R("P"), R("P"), Pet("Dog"), R("M"), R("M"), R("M"), R("M"));
@@ -113,7 +113,7 @@ public class SurvivalTests
 	}
 
 	[Fact]
-	public void Job22_AThirdTerrorInHandLosesTheGame()
+	public void AThirdTerrorInHandLosesTheGame()
 	{
 		StartGame(() => ResourceDeck.Instance().CARDS.Insert(0, R("T")));
 		Deal(R("T"), R("T"), R("S"), R("M"));
@@ -129,7 +129,7 @@ public class SurvivalTests
 	}
 
 	[Fact]
-	public void Job23_HardObjectivesValidatedOneByOneWinTheGame()
+	public void HardObjectivesValidatedOneByOneWinTheGame()
 	{
 		StartObjectives(2, new ObjectiveInfo("Farm", "", "P", 2, true), new ObjectiveInfo("Fight", "", "K", 1, false));
 		Assert.Equal("hard", ObjectiveDeck.CURRENT_DIFFICULTY);
@@ -153,7 +153,7 @@ public class SurvivalTests
 	}
 
 	[Fact]
-	public void Job23_GoalsCountedAgainAfterContinue()
+	public void GoalsCountedAgainAfterContinue()
 	{
 		string prefs = Path.Combine(Path.GetTempPath(), "goals-save-" + Guid.NewGuid() + ".txt");
 		StartObjectives(1, new ObjectiveInfo("Fire", "", "fire", 1, false), new ObjectiveInfo("Pet", "", "pet", 1, false));
@@ -171,7 +171,7 @@ public class SurvivalTests
 	[InlineData("Recruiter", "SSSSSSSSSS")]
 	[InlineData("Guide", "pppp")]
 	[InlineData("Skeptic", "M")]
-	public void Job24_ScenariosWonAtTheRefugeWithTheirGoal(string scenario, string owned)
+	public void ScenariosWonAtTheRefugeWithTheirGoal(string scenario, string owned)
 	{
 		StartScenario(scenario);
 		Deal(Owned(owned));
@@ -190,7 +190,7 @@ public class SurvivalTests
 	[InlineData("Meditator")]
 	[InlineData("Priest")]
 	[InlineData("Frigo")]
-	public void Job24_ScenariosWonOnTheWay(string scenario)
+	public void ScenariosWonOnTheWay(string scenario)
 	{
 		StartScenario(scenario);
 		Deal(Idea("Axe", "E", 6), R("M"));
@@ -236,7 +236,7 @@ public class SurvivalTests
 	[Theory]
 	[InlineData("Priest", "dcount")]
 	[InlineData("Frigo", "DayText")]
-	public void Job24_AScenarioGameContinuesAsItWasSaved(string scenario, string counter)
+	public void AScenarioGameContinuesAsItWasSaved(string scenario, string counter)
 	{
 		string prefs = Path.Combine(Path.GetTempPath(), scenario + "-save-" + Guid.NewGuid() + ".txt");
 		StartScenario(scenario);
@@ -249,7 +249,7 @@ public class SurvivalTests
 	}
 
 	[Fact]
-	public void Job25_PowersArePaidWithAPetOrAClick()
+	public void PowersArePaidWithAPetOrAClick()
 	{
 		StartScenario("Guide");
 		Deal(Pet("Cat"), R("M"), R("S"));
@@ -273,7 +273,7 @@ public class SurvivalTests
 	}
 
 	[Fact]
-	public void Job25_APowerEndsWhenNoCardIsLeftToTakeIt()
+	public void APowerEndsWhenNoCardIsLeftToTakeIt()
 	{
 		StartScenario("Frigo");
 		Deal(R("M"));
@@ -289,7 +289,7 @@ public class SurvivalTests
 		Assert.Empty(EngineHost.Errors);
 	}
 
-	// ---- the rules these jobs rest on ----
+	// ---- the rules they rest on ----
 
 	[Fact]
 	public void EffectsClampTheTemperatureAndEachEventRebuildsItFromTheBase()
